@@ -48,6 +48,10 @@ namespace MigrationTool
             // days cannot be told apart by time alone.
             txtTarget.AppendText(DateTime.Now.ToString(@"HH:mm:ss") + " " + strDetail);
             txtTarget.AppendText(Environment.NewLine);
+            // Moving the caret to the end before scrolling keeps the newest line in view as the
+            // log grows.
+            txtTarget.SelectionStart = txtTarget.TextLength;
+            txtTarget.ScrollToCaret();
             // The same line also goes to the "Migration" trace source, so the on-screen log and
             // the file log stay in step.
             FileLogTrace.WriteTraceLog(DateTime.Now.ToString(@"HH:mm:ss") + " " + strDetail);

@@ -172,6 +172,206 @@ namespace MigrationTool
         }
 
         /// <summary>
+        /// 実行ボタンクリックイベント(IMAP / Exchange2003 からのメールエクスポート)
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btnExecuteImap_Click(object sender, EventArgs e)
+        {
+            this.txtImapLog.Text = string.Empty;
+            this.clsMod.WriteLog(this.txtImapLog, string.Format(LogConst.LOG_START, "IMAP　メールデータ　エクスポート"));
+
+            // オプション - 移行設定読み取り
+            this.GetOptionFormValue();
+
+            // 実行ボタン無効化
+            this.SwitchExecButton(false);
+
+            // Outlook残プロセス消去
+            this.ExitProcessOutLook(0);
+
+            // エラーフラグ初期化
+            this.bolMigrationMailBoxExport = true;
+
+            // 入力項目チェック
+            if (!this.CheckInputTextEmptyMailBoxExport())
+            {
+                this.SwitchExecButton(true);
+                return;
+            }
+
+            // 入力項目ファイルパスチェック
+            if (!this.CheckTextFilePathMailBoxExport())
+            {
+                this.SwitchExecButton(true);
+                return;
+            }
+
+            // 移行可否確認
+            if (MessageBox.Show(MessageConst.MSG_QUESTION_MAIL_EXPORT, string.Empty,
+                MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
+            {
+                this.clsMod.WriteLog(this.txtImapLog, string.Format(LogConst.LOG_CANCEL, "IMAP　メールデータ　エクスポート"));
+                this.SwitchExecButton(true);
+                return;
+            }
+
+            // IMAPサーバー情報の取得
+            ImapServerInformation imapInfo = new ImapServerInformation();
+            imapInfo.ServerName = this.txtImapServerName.Text.Trim();
+            imapInfo.PortNumber = this.numImapServerPort.Value;
+            imapInfo.UserPassword = this.txtImapPassword.Text;
+
+            //パスの整形
+            string strFolderPath = this.txtImapPstFilePath.Text.Trim().TrimEnd('\\');
+
+            try
+            {
+                // ユーザーリストの作成
+                this.clsMod.WriteLog(this.txtImapLog, string.Format(LogConst.LOG_START, "対象ユーザーリスト作成処理"));
+                List<string[]> listUsers = new List<string[]>();
+                try
+                {
+                    listUsers = this.CreateUserList(this.txtImapTargetFilePath.Text.Trim(), this.txtImapLog);
+                }
+                catch
+                {
+                    MessageBox.Show(MessageConst.MSG_ERROR_INVALIDFILE, string.Empty,
+                        MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    this.clsMod.WriteLog(this.txtImapLog, string.Format(LogConst.LOG_END, "対象ユーザーリスト作成処理"));
+                    this.SwitchExecButton(true);
+                    return;
+                }
+                this.clsMod.WriteLog(this.txtImapLog, string.Format(LogConst.LOG_END, "対象ユーザーリスト作成処理"));
+
+                // IMAPサーバーへのログイン確認(全ユーザー共通のパスワード)
+                this.clsMod.WriteLog(this.txtImapLog, string.Format(LogConst.LOG_START, "IMAPサーバーログイン確認"));
+                bool bolLogin = true;
+                foreach (string[] user in listUsers)
+                {
+                    if (this.ConnectImapServer(imapInfo.ServerName, imapInfo.PortNumber, user[0], imapInfo.UserPassword))
+                    {
+                        this.clsMod.WriteLog(this.txtImapLog, user[0] + LogConst.LOG_OK);
+                    }
+                    else
+                    {
+                        bolLogin = false;
+                        this.clsMod.WriteLog(this.txtImapLog, user[0] + LogConst.LOG_NO_EXIST);
+                        FileLogTrace.WriteErrorLog(string.Format(LogConst.LOG_ALIAS, user[0], "IMAP LOGIN", MessageConst.MSG_ERROR_INVALIDPASSWORD));
+                    }
+                }
+                if (!bolLogin)
+                {
+                    MessageBox.Show(MessageConst.MSG_ERROR_INVALIDPASSWORD, string.Empty,
+                        MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    this.clsMod.WriteLog(this.txtImapLog, string.Format(LogConst.LOG_ERROR, "IMAPサーバーログイン確認"));
+                    this.SwitchExecButton(true);
+                    return;
+                }
+                this.clsMod.WriteLog(this.txtImapLog, string.Format(LogConst.LOG_END, "IMAPサーバーログイン確認"));
+
+                // アカウントの個数ごとにプロファイルを分割
+                int intMod = listUsers.Count % this.AccountCount;
+                int intProfile = listUsers.Count / this.AccountCount;
+                if (intMod != 0)
+                {
+                    intProfile = intProfile + 1;
+                }
+                int intCount = 0;
+                int intResult = 0;
+
+                for (int i = 0; i < intProfile; i++)
+                {
+                    string strProfile = string.Format(ApplicationConst.PROFILE_NAME, i + 1);
+                    List<string[]> users = this.GetUser(i, listUsers, intMod, intProfile, ref intCount);
+
+                    // プロファイル作成(次回起動時にOutlookがPRFファイルを取り込む)
+                    this.clsMod.WriteLog(this.txtImapLog, string.Format(LogConst.LOG_START, strProfile + " プロファイル作成処理"));
+                    string strPrfFile = this.CreatePrfFile(ApplicationConst.PATH_PRFFORDER, strProfile, users, imapInfo);
+                    RegistryEdit.EditRegistry(strPrfFile);
+                    this.RebootOutLookProccess(strProfile, null);
+                    this.SetRegistryImapUserPassword(strProfile, users, imapInfo.UserPassword);
+                    this.clsMod.WriteLog(this.txtImapLog, string.Format(LogConst.LOG_END, strProfile + " プロファイル作成処理"));
+
+                    // IMAPサーバーからメールをダウンロード
+                    this.clsMod.WriteLog(this.txtImapLog, string.Format(LogConst.LOG_START, strProfile + " メールデータダウンロード処理"));
+                    this.RebootOutLookProccess(strProfile, users);
+                    this.ExitProcessOutLook(0);
+                    this.clsMod.WriteLog(this.txtImapLog, string.Format(LogConst.LOG_END, strProfile + " メールデータダウンロード処理"));
+
+                    // ユーザーごとにPSTファイルを作成
+                    this.clsMod.WriteLog(this.txtImapLog, string.Format(LogConst.LOG_START, strProfile + " PSTファイル作成処理"));
+                    using (OutlookOperation outlook = new OutlookOperation(strProfile))
+                    {
+                        foreach (string[] user in users)
+                        {
+                            intResult = intResult + 1;
+                            string strPstFile = string.Format(ApplicationConst.PATH_PSTFILE, strFolderPath, user[0]);
+                            if (File.Exists(strPstFile))
+                            {
+                                File.Delete(strPstFile);
+                            }
+
+                            if (outlook.ExportMailboxPstFile(strPstFile, user[1], user[0], this.txtImapLog, strProfile, this.ExportTime))
+                            {
+                                this.clsMod.WriteLog(this.txtImapLog, user[0] + " " + LogConst.LOG_RESULT_EXPORT + " " + LogConst.LOG_SUCCESS);
+                                FileLogTrace.WriteResultLog(string.Format(LogConst.LOG_RESULT_SUCCESS, user[0], LogConst.LOG_RESULT_EXPORT), intResult);
+                            }
+                            else
+                            {
+                                this.bolMigrationMailBoxExport = false;
+                                this.clsMod.WriteLog(this.txtImapLog, user[0] + " " + LogConst.LOG_RESULT_EXPORT + " " + LogConst.LOG_FAILD);
+                                FileLogTrace.WriteResultLog(string.Format(LogConst.LOG_RESULT_FAILED, user[0], LogConst.LOG_RESULT_EXPORT), intResult);
+                            }
+                        }
+                    }
+
+                    // プロファイル削除
+                    RegistryEdit.DeleteOutlookProfile(strProfile);
+                    this.clsMod.WriteLog(this.txtImapLog, string.Format(LogConst.LOG_END, strProfile + " PSTファイル作成処理"));
+                }
+
+                // PSTファイルの存在確認
+                bool bolPstFile = true;
+                foreach (string[] user in listUsers)
+                {
+                    if (!File.Exists(string.Format(ApplicationConst.PATH_PSTFILE, strFolderPath, user[0])))
+                    {
+                        bolPstFile = false;
+                        this.clsMod.WriteLog(this.txtImapLog, user[0] + LogConst.LOG_NO_EXIST);
+                    }
+                }
+                if (!bolPstFile)
+                {
+                    MessageBox.Show(MessageConst.MSG_ERROR_INVALIDPSTPATH, string.Empty,
+                        MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+
+                this.clsMod.WriteLog(this.txtImapLog, string.Format(LogConst.LOG_COMPLETE, "IMAP　メールデータ　エクスポート"));
+
+                string strMsg = string.Format(LogConst.FILE_RESULT_LOG, this.GetAppPath());
+                MessageBox.Show(MessageConst.MSG_FINISH_MAIL_EXPORT + Environment.NewLine + strMsg, string.Empty,
+                        MessageBoxButtons.OK, MessageBoxIcon.Information);
+
+                //エラーフラグ確認
+                if (!this.bolMigrationMailBoxExport)
+                {
+                    string strMsg2 = string.Format(LogConst.FILE_ERROR_LOG, this.GetAppPath());
+                    MessageBox.Show(MessageConst.MSG_ERROR_MAIL_EXPORT + Environment.NewLine + strMsg2, string.Empty,
+                            MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+            }
+            catch (Exception ex)
+            {
+                FileLogTrace.WriteErrorLog(DateTime.Now.ToString(LogConst.LOG_TIMEFORMAT) + " " + Convert.ToString(ex));
+                string strMsg = string.Format(LogConst.FILE_ERROR_LOG, this.GetAppPath());
+                MessageBox.Show(MessageConst.MSG_FINISH_MAIL_EXPORT_ERROR + Environment.NewLine + strMsg, string.Empty,
+                        MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            this.SwitchExecButton(true);
+        }
+
+        /// <summary>
         /// 実行ボタンクリックイベント
         /// </summary>
         /// <param name="sender"></param>
@@ -1039,6 +1239,47 @@ namespace MigrationTool
         }
 
         /// <summary>
+        /// Outlookをプロファイル指定で再起動する。ユーザーが指定された場合はIMAPサーバーと同期する
+        /// </summary>
+        /// <param name="profileName">プロファイル名</param>
+        /// <param name="users">同期対象ユーザー(nullの場合は起動のみ)</param>
+        private void RebootOutLookProccess(string profileName, List<string[]> users)
+        {
+            // Outlook残プロセス消去
+            this.ExitProcessOutLook(0);
+
+            // Outlookを起動(PRFファイルの取り込みが指定されていればプロファイルが作成される)
+            this.info.FileName = ApplicationConst.APP_OUTLOOK;
+            this.info.Arguments = string.Format(ApplicationConst.APP_OPTION, profileName);
+            this.prcOutLook.StartInfo = this.info;
+            this.prcOutLook.Start();
+            this.intOutLookId = this.prcOutLook.Id;
+            this.SleepApplication(this.OutLookTime);
+
+            if (users != null)
+            {
+                // 起動したOutlookにログオン
+                this.olApp1 = (Microsoft.Office.Interop.Outlook._Application)Microsoft.VisualBasic.Interaction.CreateObject(ApplicationConst.OUTLOOK_APP);
+                this.olNS1 = this.olApp1.GetNamespace(ApplicationConst.MAPI);
+                this.olNS1.Logon(profileName, System.Reflection.Missing.Value, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
+
+                // 送受信グループごとに同期を開始
+                for (int i = 1; i <= this.olNS1.SyncObjects.Count; i++)
+                {
+                    this.olSyncObj1 = this.olNS1.SyncObjects[i];
+                    this.olSyncObj1.SyncEnd += new Microsoft.Office.Interop.Outlook.SyncObjectEvents_SyncEndEventHandler(this.SyncEndBootEvent);
+                    this.olSyncObj1.Start();
+                }
+
+                // ダウンロードしたデータのサイズが変化しなくなるまで待機
+                while (!this.CheckPstFileSize(users, profileName, this.DownloadTime))
+                {
+                    this.clsMod.WriteLog(this.txtImapLog, string.Format(LogConst.LOG_INPROGRESS, "メールデータダウンロード処理"));
+                }
+            }
+        }
+
+        /// <summary>
         /// OutLookの残プロセスを消去する
         /// </summary>
         private void ExitProcessOutLook(int processId)
@@ -1292,19 +1533,19 @@ namespace MigrationTool
         /// </summary>
         private bool CheckTextFilePathMailBoxImport()
         {
-            // At least one .pst must be present. GetFiles throws if the folder does not exist, so
-            // this check runs before the Directory.Exists check below.
-            if (!Check2013ExistPstFile(this.txt2013PstFilePath.Text))
+            if (!Directory.Exists(this.txt2013PstFilePath.Text))
             {
-                MessageBox.Show(string.Format("{0}が存在しません。もう一度選択してください", "PSTファイル"), string.Empty,
+                MessageBox.Show(string.Format("{0}が存在しません。もう一度選択してください", "PSTファイル格納フォルダ"), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txt2013PstFilePath.Focus();
                 return false;
             }
 
-            if (!Directory.Exists(this.txt2013PstFilePath.Text))
+            // At least one .pst must be present. GetFiles throws if the folder does not exist, so
+            // this check runs after the Directory.Exists check above.
+            if (!Check2013ExistPstFile(this.txt2013PstFilePath.Text))
             {
-                MessageBox.Show(string.Format("{0}が存在しません。もう一度選択してください", "PSTファイル格納フォルダ"), string.Empty,
+                MessageBox.Show(string.Format("{0}が存在しません。もう一度選択してください", "PSTファイル"), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txt2013PstFilePath.Focus();
                 return false;
@@ -1432,9 +1673,9 @@ namespace MigrationTool
             string[] profileArray = RegistryEdit.GetSubKeyNames(targetSubKey);
             foreach (string profile in profileArray)
             {
-                // Profile names are matched exactly and case-sensitively, and the loop does not
-                // stop at the first match.
-                if (profile == strTargetProfile)
+                // Profile names are matched ignoring case, as the registry itself does, and the
+                // loop does not stop at the first match.
+                if (string.Equals(profile, strTargetProfile, StringComparison.OrdinalIgnoreCase))
                 {
                     bolFlg = true;
                 }
@@ -2181,8 +2422,8 @@ namespace MigrationTool
                     //ネットワークストリーム取得
                     using (NetworkStream stream = client.GetStream())
                     {
-                        //読み込みタイムアウトを設定
-                        stream.ReadTimeout = 10;
+                        //読み込みタイムアウトを設定(10秒)
+                        stream.ReadTimeout = 10000;
 
                         //接続情報を取得
                         WriteNetworkStream(stream, string.Format(@"? CAPABILITY" + "\r\n"));

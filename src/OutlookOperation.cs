@@ -65,7 +65,7 @@ namespace MigrationTool
         public void Open(string profileName, string profilePassword)
         {
             // インスタンス生成
-            this.OutLookApplication = (Microsoft.Office.Interop.Outlook.Application)Activator.CreateInstance(Type.GetTypeFromCLSID(new System.Guid("0006F03A-0000-0000-C000-000000000046")));
+            this.OutLookApplication = (Microsoft.Office.Interop.Outlook.Application)Microsoft.VisualBasic.Interaction.CreateObject(ApplicationConst.OUTLOOK_APP);
 
             if (!string.IsNullOrEmpty(profileName))
             {
@@ -86,7 +86,7 @@ namespace MigrationTool
                 this.OutLookSession.Logoff();
                 // Logoff must come before the release, since the session object cannot be used
                 // once its COM reference is dropped.
-                Marshal.ReleaseComObject(this.OutLookSession);
+                ReleaseComObject(this.OutLookSession);
             }
 
             if (this.OutLookApplication != null)
@@ -94,7 +94,7 @@ namespace MigrationTool
                 // Quit runs before the release so the Outlook process is asked to close while the
                 // reference is still valid.
                 this.OutLookApplication.Quit();
-                Marshal.ReleaseComObject(this.OutLookApplication);
+                ReleaseComObject(this.OutLookApplication);
             }
 
             // Forcing a collection lets any remaining runtime wrappers over Outlook objects be
@@ -108,6 +108,19 @@ namespace MigrationTool
         public void Dispose()
         {
             this.Close();
+        }
+
+        /// <summary>
+        /// COMオブジェクトを解放する(COMオブジェクトでない場合は何もしない)
+        /// </summary>
+        private static void ReleaseComObject(object comObject)
+        {
+            // Without COM (Mono) Outlook's objects are plain managed objects, which
+            // Marshal.ReleaseComObject refuses.
+            if (Marshal.IsComObject(comObject))
+            {
+                Marshal.ReleaseComObject(comObject);
+            }
         }
         #endregion
         #region エクスポート処理
@@ -337,7 +350,7 @@ namespace MigrationTool
                             // reach the file first.
                             OutLookSession.RemoveStore(pstRoot);
 
-                            Marshal.ReleaseComObject(pstRoot);
+                            ReleaseComObject(pstRoot);
                             break;
                         }
                     }
@@ -405,8 +418,8 @@ namespace MigrationTool
 
                         OutLookSession.RemoveStore(pstRoot);
 
-                        Marshal.ReleaseComObject(outFolder);
-                        Marshal.ReleaseComObject(pstRoot);
+                        ReleaseComObject(outFolder);
+                        ReleaseComObject(pstRoot);
                         break;
                     }
                 }
@@ -420,7 +433,7 @@ namespace MigrationTool
                 // パブリックフォルダを開放する。
                 if (publicFolders != null)
                 {
-                    Marshal.ReleaseComObject(publicFolders);
+                    ReleaseComObject(publicFolders);
                 }
 
                 // Rethrowing with "throw ex" resets the stack trace to this method.
@@ -483,7 +496,7 @@ namespace MigrationTool
                         // Only the first store whose path matches is used; the file is detached
                         // after the copy.
                         OutLookSession.RemoveStore(pstRoot);
-                        Marshal.ReleaseComObject(pstRoot);
+                        ReleaseComObject(pstRoot);
                         break;
                         #endregion
                     }
@@ -496,7 +509,7 @@ namespace MigrationTool
                 // パブリックフォルダを開放する。
                 if (publicFolders != null)
                 {
-                    Marshal.ReleaseComObject(publicFolders);
+                    ReleaseComObject(publicFolders);
                 }
 
                 throw ex;

@@ -33,6 +33,16 @@ namespace MigrationTool
         /// <summary>
         /// 64ビット整数
         /// </summary>
-        QWord
+        QWord,
+
+        /// <summary>
+        /// 不明
+        /// </summary>
+        Unknown,
+
+        /// <summary>
+        /// なし
+        /// </summary>
+        None
     }
 }

@@ -299,4 +299,167 @@ namespace Microsoft.Office.Interop.Outlook
         [DispId(64215)]
         void SendAndReceive([In] bool showProgressDialog);
     }
+
+    // Summary:
+    //     Specifies the folder type for a specified folder.
+    [TypeIdentifier("00062fff-0000-0000-c000-000000000046", "Microsoft.Office.Interop.Outlook.OlDefaultFolders")]
+    public enum OlDefaultFolders
+    {
+        // Summary:
+        //     The All Public Folders folder in the Exchange Public Folders store.
+        olPublicFoldersAllPublicFolders = 18,
+    }
+
+    // Summary:
+    //     Represents an entire Microsoft Outlook application.
+    [ComImport]
+    [Guid("00063001-0000-0000-C000-000000000046")]
+    [TypeIdentifier]
+    public interface Application : _Application
+    {
+    }
+
+    // Summary:
+    //     Represents an abstract root object for any data source.
+    [ComImport]
+    [Guid("00063002-0000-0000-C000-000000000046")]
+    [TypeIdentifier]
+    public interface NameSpace : _NameSpace
+    {
+    }
+
+    // Summary:
+    //     Contains a set of Folder objects that represent all the available Outlook folders
+    //     in a specific subset at one level of the folder tree.
+    [ComImport]
+    [Guid("00063040-0000-0000-C000-000000000046")]
+    [TypeIdentifier]
+    public interface Folders : _Folders
+    {
+    }
+
+    // Summary:
+    //     Represents an Outlook folder.
+    [ComImport]
+    [Guid("00063006-0000-0000-C000-000000000046")]
+    [TypeIdentifier]
+    public interface Folder : MAPIFolder
+    {
+    }
+
+    // Summary:
+    //     Contains a collection of Outlook item objects in a folder.
+    [ComImport]
+    [Guid("00063041-0000-0000-C000-000000000046")]
+    [TypeIdentifier]
+    public interface Items : IEnumerable
+    {
+        // Summary:
+        //     Returns the count of objects in the specified collection.
+        [DispId(80)]
+        int Count { get; }
+
+        // Summary:
+        //     Returns the first object in the collection.
+        [DispId(86)]
+        [return: MarshalAs(UnmanagedType.IDispatch)]
+        object GetFirst();
+
+        // Summary:
+        //     Returns the last object in the collection.
+        [DispId(88)]
+        [return: MarshalAs(UnmanagedType.IDispatch)]
+        object GetLast();
+    }
+
+    // Summary:
+    //     Represents a mail message.
+    [ComImport]
+    [Guid("00063034-0000-0000-C000-000000000046")]
+    [TypeIdentifier]
+    public interface MailItem
+    {
+        // Summary:
+        //     Returns the date and time at which the mail item was sent.
+        [DispId(57)]
+        System.DateTime SentOn { get; }
+
+        // Summary:
+        //     Returns or sets the subject for the Outlook item.
+        [DispId(55)]
+        string Subject { [return: MarshalAs(UnmanagedType.BStr)] get; [param: In] [param: MarshalAs(UnmanagedType.BStr)] set; }
+
+        // Summary:
+        //     Returns an Attachments object that represents all the attachments for the
+        //     specified item.
+        [DispId(63509)]
+        Attachments Attachments { [return: MarshalAs(UnmanagedType.Interface)] get; }
+    }
+
+    // Summary:
+    //     Contains a set of Attachment objects that represent the attachments in an Outlook
+    //     item.
+    [ComImport]
+    [Guid("0006303C-0000-0000-C000-000000000046")]
+    [TypeIdentifier]
+    public interface Attachments : IEnumerable
+    {
+        // Summary:
+        //     Returns the count of objects in the specified collection.
+        [DispId(80)]
+        int Count { get; }
+    }
+
+    // Summary:
+    //     Represents a file on the local computer or a network drive that stores e-mail
+    //     messages and other items for an account in the current profile.
+    [ComImport]
+    [Guid("000630C7-0000-0000-C000-000000000046")]
+    [TypeIdentifier]
+    public interface Store
+    {
+        // Summary:
+        //     Returns the full file path for a Personal Folders File (.pst) or an Offline
+        //     Folder File (.ost) store.
+        [DispId(64523)]
+        string FilePath { [return: MarshalAs(UnmanagedType.BStr)] get; }
+
+        // Summary:
+        //     Returns a Folder object representing the root-level folder of the Store.
+        [DispId(64525)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        MAPIFolder GetRootFolder();
+    }
+
+    // Summary:
+    //     A set of Store objects representing all the stores available in the current
+    //     profile.
+    [ComImport]
+    [Guid("000630C6-0000-0000-C000-000000000046")]
+    [TypeIdentifier]
+    public interface Stores : IEnumerable
+    {
+        // Summary:
+        //     Returns the count of objects in the specified collection.
+        [DispId(80)]
+        int Count { get; }
+    }
+
+    // Summary:
+    //     Represents a Send/Receive group for a user.
+    [ComImport]
+    [Guid("00063084-0000-0000-C000-000000000046")]
+    [TypeIdentifier]
+    public interface SyncObject
+    {
+        // Summary:
+        //     Begins synchronizing a user's folders using the specified Send/Receive group.
+        [DispId(8449)]
+        void Start();
+
+        // Summary:
+        //     Occurs immediately after Microsoft Outlook finishes synchronizing a user's
+        //     folders using the specified Send/Receive group.
+        event SyncObjectEvents_SyncEndEventHandler SyncEnd;
+    }
 }

@@ -1,0 +1,4 @@
+# リモートセッションを閉じる。
+param($sess)
+
+Remove-PSSession -Session $sess
