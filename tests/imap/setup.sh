@@ -1,0 +1,30 @@
+#!/bin/bash
+# Test IMAP server: Debian's courier-imap on 127.0.0.1:143, users migtest1 and migtest2 sharing
+# the password below, each with the Maildir messages of tests/imap/mail/<user>/<folder>/*.eml.
+set -e
+PASSWORD='Passw0rd!'
+HERE=$(cd "$(dirname "$0")" && pwd)
+
+sed -i 's/^ADDRESS=.*/ADDRESS=127.0.0.1/; s/^PORT=.*/PORT=143/' /etc/courier/imapd
+for user in migtest1 migtest2; do
+    id "$user" >/dev/null 2>&1 || useradd -m "$user"
+    echo "$user:$PASSWORD" | chpasswd
+    maildir=/home/$user/Maildir
+    rm -rf "$maildir"
+    for folder in "$HERE/mail/$user"/*; do
+        name=$(basename "$folder")
+        target=$maildir
+        [ "$name" = INBOX ] || target=$maildir/.$name
+        mkdir -p "$target/cur" "$target/new" "$target/tmp"
+        n=0
+        for eml in "$folder"/*.eml; do
+            n=$((n + 1))
+            cp "$eml" "$target/cur/17000000$n.M${n}P1.test:2,S"
+        done
+    done
+    printf 'Sent\nWork\n' | sed 's/^/INBOX./' > "$maildir/courierimapsubscribed"
+    chown -R "$user:$user" "$maildir"
+done
+
+/etc/init.d/courier-authdaemon restart >/dev/null
+/etc/init.d/courier-imap restart >/dev/null
