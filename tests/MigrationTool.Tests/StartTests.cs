@@ -26,7 +26,9 @@ namespace MigrationTool.Tests
                 program.SetText("txtEx2013User", " administrator ");
                 program.SetText("txtEx2013Password", "SecretPassword1");
                 program.SetText("txtImapPassword", "SecretPassword2");
-                program.Form.Close();
+                program.Click("btnClose");
+                Assert.Equal(new[] { MessageConst.MSG_QUESTION_FINISH }, program.Messages);
+                Assert.False(program.Form.Visible);
             }
 
             ((ApplicationSettingsBase)ProgramDriver.Settings).Reload();

@@ -26,5 +26,15 @@ for user in migtest1 migtest2; do
     chown -R "$user:$user" "$maildir"
 done
 
-/etc/init.d/courier-authdaemon restart >/dev/null
-/etc/init.d/courier-imap restart >/dev/null
+# A restart right after the stop fails to bind, so stop, wait, then start.
+/etc/init.d/courier-imap stop >/dev/null || true
+/etc/init.d/courier-authdaemon stop >/dev/null || true
+sleep 2
+/etc/init.d/courier-authdaemon start >/dev/null
+/etc/init.d/courier-imap start >/dev/null
+for i in $(seq 1 20); do
+    (exec 3<>/dev/tcp/127.0.0.1/143) 2>/dev/null && exit 0
+    sleep 0.5
+done
+echo "courier-imap did not start" >&2
+exit 1
