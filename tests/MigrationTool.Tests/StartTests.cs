@@ -31,9 +31,16 @@ namespace MigrationTool.Tests
                 Assert.False(program.Form.Visible);
             }
 
+            // The next start reads what the close saved.
             ((ApplicationSettingsBase)ProgramDriver.Settings).Reload();
-            Assert.Equal("administrator", ProgramDriver.GetSetting("Imap_Ex2013UserName"));
-            Assert.Equal("imap.test.local", ProgramDriver.GetSetting("Imap_ImapServerName"));
+            using (ProgramDriver program = new ProgramDriver())
+            {
+                program.Form.Show();
+                Assert.Equal("administrator", program.Control<TextBox>("txtEx2013User").Text);
+                Assert.Equal("imap.test.local", program.Control<TextBox>("txtImapServerName").Text);
+                Assert.Equal(string.Empty, program.Control<TextBox>("txtEx2013Password").Text);
+                program.Form.Dispose();
+            }
             Assert.DoesNotContain(((ApplicationSettingsBase)ProgramDriver.Settings).PropertyValues.Cast<SettingsPropertyValue>(),
                 v => v.PropertyValue is string && ((string)v.PropertyValue).StartsWith("SecretPassword"));
         }
