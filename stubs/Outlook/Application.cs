@@ -239,17 +239,6 @@ namespace OutlookStandIn
         {
             this.Inner.Delete();
         }
-
-        public override bool Equals(object obj)
-        {
-            OutlookFolder other = obj as OutlookFolder;
-            return other != null && other.Inner == this.Inner;
-        }
-
-        public override int GetHashCode()
-        {
-            return this.Inner.GetHashCode();
-        }
     }
 
     public class OutlookFolders : Folders

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using ExchangeStandIn;
 using Xunit;
 
@@ -176,9 +177,9 @@ namespace MigrationTool.Tests
             {
                 Directory.Delete(folder, true);
             }
-            var doc = new System.Xml.Linq.XDocument(new System.Xml.Linq.XElement("server",
-                new System.Xml.Linq.XElement("administrator", new System.Xml.Linq.XAttribute("user", administrator), new System.Xml.Linq.XAttribute("password", password)),
-                mailboxes.Select(m => new System.Xml.Linq.XElement("mailbox", new System.Xml.Linq.XAttribute("name", m)))));
+            var doc = new XDocument(new XElement("server",
+                new XElement("administrator", new XAttribute("user", administrator), new XAttribute("password", password)),
+                mailboxes.Select(m => new XElement("mailbox", new XAttribute("name", m)))));
             ExchangeData.SaveServer(server, doc);
             if (publicFolders != null)
             {
