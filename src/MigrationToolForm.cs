@@ -845,13 +845,14 @@ namespace MigrationTool
         /// <returns></returns>
         public List<string[]> CreateUserList(string targetPath, TextBox targetText)
         {
+            StreamReader sr = null;
             try
             {
                 List<string[]> temp = new List<string[]>();
 
                 // Encoding.Default is the system ANSI code page, so the CSV must be saved in that
                 // encoding.
-                StreamReader sr = new StreamReader(targetPath, Encoding.Default);
+                sr = new StreamReader(targetPath, Encoding.Default);
                 string line = string.Empty;      //1行ずつ読込、lineに格納
                 char[] delim = DELIMSTR.ToCharArray();  // デリミタ文字
 
@@ -896,15 +897,20 @@ namespace MigrationTool
                     }
                     count++;
                 }
-                // If an exception is thrown above, this line is never reached and the reader is
-                // left open.
-                sr.Close();
 
                 return temp;
             }
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                // The reader is closed whether the list is read or refused.
+                if (sr != null)
+                {
+                    sr.Close();
+                }
             }
         }
 
@@ -1829,6 +1835,7 @@ namespace MigrationTool
                             psh.Commands = psc2;
                             psh.Runspace = space;
                             psh.Invoke();
+                            psc2 = new PSCommand();
 
                             //待機
                             System.Threading.Thread.Sleep(TIME_CHECK);
@@ -1970,6 +1977,7 @@ namespace MigrationTool
                                 psh.Commands = psc2;
                                 psh.Runspace = space;
                                 psh.Invoke();
+                                psc2 = new PSCommand();
                                 //待機
                                 System.Threading.Thread.Sleep(TIME_CHECK);
 
@@ -2034,8 +2042,8 @@ namespace MigrationTool
                                     var status = psh.Invoke();
 
 
-                                    // Not completed: check next for Failed, then for None, to
-                                    // decide between stopping and waiting again.
+                                    // Not completed: check next for Failed, then for a request still
+                                    // waiting or running, to decide between stopping and waiting again.
                                     if (status.Count == 0)
                                     {
                                         //GetStatusでcomplete以外が来るパターン
@@ -2074,12 +2082,12 @@ namespace MigrationTool
                                         PSCommand psc_get_queued = new PSCommand();
                                         psc_get_queued.AddCommand("MyFunc-GetStatus-Exchange2013");
                                         psc_get_queued.AddParameter("name", user);
-                                        psc_get_queued.AddParameter("status", "None");
+                                        psc_get_queued.AddParameter("status", new[] { "None", "Queued", "InProgress", "CompletionInProgress" });
                                         psh.Commands = psc_get_queued;
                                         psh.Runspace = space;
                                         var status_none = psh.Invoke();
 
-                                        // No request is found in the None status either, so the
+                                        // No request is found waiting or running either, so the
                                         // user is treated as failed. If it is found, the loop
                                         // waits another 60 seconds and polls again.
                                         if (status_none.Count == 0)
@@ -2275,7 +2283,7 @@ namespace MigrationTool
 
             for (int i = 1; i <= userList.Count; i++)
             {
-                string pst_filepath = @"C:\Users\" + Environment.UserName.ToString() + "." + Environment.UserDomainName.ToString() + @"\AppData\Local\Microsoft\Outlook\" + userList[i - 1][1] + " - " + profileName + ".pst";
+                string pst_filepath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\Microsoft\Outlook\" + userList[i - 1][1] + " - " + profileName + ".pst";
                 // A file that does not exist keeps size 0, so a PST that appears later counts as a
                 // change.
                 if (File.Exists(pst_filepath))
@@ -2300,7 +2308,7 @@ namespace MigrationTool
                 for (int j = 1; j <= userList.Count; j++)
                 {
 
-                    string pst_filepath = @"C:\Users\" + Environment.UserName.ToString() + "." + Environment.UserDomainName.ToString() + @"\AppData\Local\Microsoft\Outlook\" + userList[j - 1][1] + " - " + profileName + ".pst";
+                    string pst_filepath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\Microsoft\Outlook\" + userList[j - 1][1] + " - " + profileName + ".pst";
                     if (File.Exists(pst_filepath))
                     {
                         //比較用変数格納
@@ -2334,7 +2342,7 @@ namespace MigrationTool
             long before = 0;
             long after = 0;
 
-            string pst_filepath = @"C:\Users\" + Environment.UserName.ToString() + "." + Environment.UserDomainName.ToString() + @"\AppData\Local\Microsoft\Outlook\" + UserName + " - " + profileName + ".pst";
+            string pst_filepath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\Microsoft\Outlook\" + UserName + " - " + profileName + ".pst";
             if (File.Exists(pst_filepath))
             {
                 //比較用変数格納
@@ -2350,7 +2358,7 @@ namespace MigrationTool
                 System.Threading.Thread.Sleep(TIME_CHECK);
                 Application.DoEvents();
 
-                pst_filepath = @"C:\Users\" + Environment.UserName.ToString() + "." + Environment.UserDomainName.ToString() + @"\AppData\Local\Microsoft\Outlook\" + UserName + " - " + profileName + ".pst";
+                pst_filepath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\Microsoft\Outlook\" + UserName + " - " + profileName + ".pst";
                 if (File.Exists(pst_filepath))
                 {
                     //比較用変数格納

@@ -67,11 +67,10 @@ namespace MigrationTool
             // インスタンス生成
             this.OutLookApplication = (Microsoft.Office.Interop.Outlook.Application)Microsoft.VisualBasic.Interaction.CreateObject(ApplicationConst.OUTLOOK_APP);
 
+            // The session is always taken; it logs on to a profile only when a name is given.
+            OutLookSession = OutLookApplication.GetNamespace("MAPI").Session;
             if (!string.IsNullOrEmpty(profileName))
             {
-                // A session is only created when a profile name is given; with an empty name
-                // OutLookSession stays null and every export or import method will fail on it.
-                OutLookSession = OutLookApplication.GetNamespace("MAPI").Session;
                 OutLookSession.Logon(profileName, profilePassword, Missing.Value, Missing.Value);
             }
         }
@@ -153,9 +152,9 @@ namespace MigrationTool
                             pstRoot.Folders.Add(TempFolder);
                             foreach (Microsoft.Office.Interop.Outlook.MAPIFolder oPSTRootFolder in pstRoot.Folders)
                             {
-                                // The counter is shared by the three checks of one folder and
-                                // reset to 0 after each success, so each check gets up to about
-                                // 101 tries of 100 ms, roughly 10 seconds.
+                                // The counter is shared by the three checks of one folder, set to
+                                // 0 for each folder and after each success, so each check gets up
+                                // to about 101 tries of 100 ms, roughly 10 seconds.
                                 int retryCount = 0;
 
                                 if (oPSTRootFolder.Name == TempFolder)
@@ -169,6 +168,7 @@ namespace MigrationTool
                                     #endregion
                                     foreach (Microsoft.Office.Interop.Outlook.MAPIFolder folder in mailBoxRootFolder.Folders)
                                     {
+                                        retryCount = 0;
                                         try
                                         {
                                             Folder fldCopy = folder.CopyTo(oPSTRootFolder) as Folder;
@@ -219,20 +219,20 @@ namespace MigrationTool
                                                         }
                                                         Thread.Sleep(100);
                                                         retryCount = retryCount + 1;
-                                                        // A non-mail first item gives null here; the
-                                                        // resulting exception is caught and the loop keeps
-                                                        // retrying until the counter runs out.
+                                                        // A non-mail item (a report, an appointment) gives
+                                                        // null here and has no sent date: two such items
+                                                        // count as matching.
                                                         Microsoft.Office.Interop.Outlook.MailItem errmailP = fldCopy.Items.GetFirst() as MailItem;
                                                         Microsoft.Office.Interop.Outlook.MailItem errmailS = folder.Items.GetFirst() as MailItem;
 
                                                         // Both the first and the last items must have the
                                                         // same sent time before the folder is counted as
                                                         // matching.
-                                                        if (errmailP.SentOn == errmailS.SentOn)
+                                                        if ((errmailP == null && errmailS == null) || errmailP.SentOn == errmailS.SentOn)
                                                         {
                                                             errmailP = fldCopy.Items.GetLast() as MailItem;
                                                             errmailS = folder.Items.GetLast() as MailItem;
-                                                            if (errmailP.SentOn == errmailS.SentOn)
+                                                            if ((errmailP == null && errmailS == null) || errmailP.SentOn == errmailS.SentOn)
                                                             {
                                                                 retryFlg = true;
                                                                 retryCount = 0;
@@ -277,7 +277,7 @@ namespace MigrationTool
                                                         Microsoft.Office.Interop.Outlook.MailItem errmailP = fldCopy.Items.GetFirst() as MailItem;
                                                         Microsoft.Office.Interop.Outlook.MailItem errmailS = folder.Items.GetFirst() as MailItem;
 
-                                                        if (errmailP.Attachments.Count == errmailS.Attachments.Count)
+                                                        if ((errmailP == null && errmailS == null) || errmailP.Attachments.Count == errmailS.Attachments.Count)
                                                         {
                                                             attChk = true;
                                                             retryCount = 0;
@@ -380,6 +380,7 @@ namespace MigrationTool
                 System.Threading.Thread.Sleep(m_iThreadSleep);
 
                 // その間の複数回の指定だとアクセスエラーになる為対応
+                ReleaseComObject(publicFolders);
                 publicFolders = OutLookSession.GetDefaultFolder(OlDefaultFolders.olPublicFoldersAllPublicFolders);
 
                 // 指定ファイルパスにPSTフォルダを作成する
@@ -426,6 +427,8 @@ namespace MigrationTool
 
                 #endregion
 
+                // パブリックフォルダを開放する。
+                ReleaseComObject(publicFolders);
             }
             catch (System.Exception ex)
             {
@@ -462,6 +465,7 @@ namespace MigrationTool
                 System.Threading.Thread.Sleep(m_iThreadSleep);
 
                 // その間の複数回の指定だとアクセスエラーになる為対応
+                ReleaseComObject(publicFolders);
                 publicFolders = OutLookSession.GetDefaultFolder(OlDefaultFolders.olPublicFoldersAllPublicFolders);
 
                 // 指定ファイルパスにPSTフォルダを作成する
@@ -502,6 +506,9 @@ namespace MigrationTool
                     }
                 }
                 #endregion
+
+                // パブリックフォルダを開放する。
+                ReleaseComObject(publicFolders);
             }
             catch (System.Exception ex)
             {

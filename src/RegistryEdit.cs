@@ -37,8 +37,8 @@ namespace MigrationTool
                                 RegistryKeyPermissionCheck.ReadSubTree,
                                 System.Security.AccessControl.RegistryRights.ExecuteKey))
                     {
-                        // If the key does not exist, OpenSubKey returns null and this line throws.
-                        subKeyNames = hKey.GetSubKeyNames();
+                        // If the key does not exist, OpenSubKey returns null and the list is empty.
+                        subKeyNames = hKey != null ? hKey.GetSubKeyNames() : new string[0];
                     }
                 }
                 return subKeyNames;
@@ -59,8 +59,8 @@ namespace MigrationTool
         {
             lock (typeof(RegistryEdit))
             {
-                // Returns null, not the empty string, when the value name is missing, because
-                // GetValue's result replaces it.
+                // Returns null, not the empty string, when the key or the value name is missing,
+                // because that result replaces it.
                 Object registryValue = string.Empty;
 
                 using (RegistryKey hKeyCU = Registry.CurrentUser)
@@ -69,7 +69,7 @@ namespace MigrationTool
                         RegistryKeyPermissionCheck.ReadSubTree,
                         System.Security.AccessControl.RegistryRights.ExecuteKey))
                     {
-                        registryValue = hKey.GetValue(targetName);
+                        registryValue = hKey != null ? hKey.GetValue(targetName) : null;
                     }
                 }
                 return registryValue;

@@ -60,7 +60,7 @@ namespace MigrationTool
                     = ConvertStringToRegistryBinaryValue(imapUserPassword + '\0');
 
                 // 暗号化する。
-                byte[] encpw = ProtectedData.Protect(tempImapUserPassword, null, DataProtectionScope.LocalMachine);
+                byte[] encpw = ProtectedData.Protect(tempImapUserPassword, null, DataProtectionScope.CurrentUser);
                 // The output is a marker byte 2 followed by the encrypted bytes, with one unused
                 // trailing byte left at zero.
                 retVal = new byte[encpw.Length + 2];

@@ -1,4 +1,6 @@
-# 指定した名前と状態のインポート要求を出力する。
-param([string]$name, [string]$status)
+# 指定した名前のインポート要求のうち、指定した状態(複数可)のものを出力する。
+param([string]$name, [string[]]$status)
 
-Get-MailboxImportRequest -Name $name -Status $status
+foreach ($s in $status) {
+    Get-MailboxImportRequest -Name $name -Status $s
+}

@@ -5,7 +5,8 @@
 //                credentials recorded by cmdkey
 //   public.pst   the public folders, as a store file
 //   mailbox\     one store file per mailbox
-// The Outlook stand-in also keeps its cached IMAP stores there, under Outlook\.
+// The Outlook stand-in keeps its cached IMAP stores where Outlook does, in the user's local
+// application data, Microsoft\Outlook\.
 using System;
 using System.IO;
 using System.Linq;
@@ -47,7 +48,7 @@ namespace ExchangeStandIn
         /// <summary>The cached store of an IMAP account of an Outlook profile.</summary>
         public static string ImapCacheStore(string profile, string account)
         {
-            return Path.Combine(Root, "Outlook", account + " - " + profile.ToLowerInvariant() + ".pst");
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Microsoft", "Outlook", account + " - " + profile + ".pst");
         }
 
         public static XDocument LoadServer(string server)

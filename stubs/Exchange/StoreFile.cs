@@ -1,6 +1,7 @@
 // Stand-in store file: what a PST (or a server's folder tree) is to these stand-ins.
 // One XML file of nested folders and their mail items:
 //   <folder name="..."><item subject="..." senton="..." attachments="1"/><folder name="...">...</folder></folder>
+// An item that is not a mail item carries Outlook's message class: class="REPORT.IPM.Note".
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,6 +17,9 @@ namespace ExchangeStandIn
         public string Subject { get; set; }
         public DateTime SentOn { get; set; }
         public int AttachmentCount { get; set; }
+
+        /// <summary>The message class of an item that is not a mail item; null for a mail item.</summary>
+        public string MessageClass { get; set; }
     }
 
     /// <summary>A folder of a store, with its items and subfolders.</summary>
@@ -50,7 +54,7 @@ namespace ExchangeStandIn
         public StoreFolder CopyTo(StoreFolder destination)
         {
             StoreFolder copy = destination.Add(this.Name);
-            copy.Items.AddRange(this.Items.Select(i => new StoreItem { Subject = i.Subject, SentOn = i.SentOn, AttachmentCount = i.AttachmentCount }));
+            copy.Items.AddRange(this.Items.Select(i => new StoreItem { Subject = i.Subject, SentOn = i.SentOn, AttachmentCount = i.AttachmentCount, MessageClass = i.MessageClass }));
             foreach (StoreFolder child in this.Folders)
             {
                 child.CopyTo(copy);
@@ -100,6 +104,7 @@ namespace ExchangeStandIn
                     Subject = (string)item.Attribute("subject"),
                     SentOn = XmlConvert.ToDateTime((string)item.Attribute("senton"), XmlDateTimeSerializationMode.RoundtripKind),
                     AttachmentCount = (int)item.Attribute("attachments"),
+                    MessageClass = (string)item.Attribute("class"),
                 });
             }
             foreach (XElement child in element.Elements("folder"))
@@ -117,7 +122,8 @@ namespace ExchangeStandIn
                 folder.Items.Select(i => new XElement("item",
                     new XAttribute("subject", i.Subject ?? string.Empty),
                     new XAttribute("senton", XmlConvert.ToString(i.SentOn, XmlDateTimeSerializationMode.RoundtripKind)),
-                    new XAttribute("attachments", i.AttachmentCount))),
+                    new XAttribute("attachments", i.AttachmentCount),
+                    i.MessageClass == null ? null : new XAttribute("class", i.MessageClass))),
                 folder.Folders.Select(Write));
         }
     }

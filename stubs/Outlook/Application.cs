@@ -289,11 +289,11 @@ namespace OutlookStandIn
 
     public class OutlookItems : Items
     {
-        private readonly List<OutlookMailItem> items;
+        private readonly List<object> items;
 
         internal OutlookItems(IEnumerable<StoreItem> items)
         {
-            this.items = items.Select(i => new OutlookMailItem(i)).ToList();
+            this.items = items.Select(i => i.MessageClass == null ? new OutlookMailItem(i) : (object)new OutlookReportItem()).ToList();
         }
 
         public int Count
@@ -341,6 +341,11 @@ namespace OutlookStandIn
         {
             get { return new OutlookAttachments(this.item.AttachmentCount); }
         }
+    }
+
+    /// <summary>An item that is not a mail item: a report, with no sent time.</summary>
+    public class OutlookReportItem
+    {
     }
 
     public class OutlookAttachments : Attachments

@@ -1,6 +1,7 @@
 // Stand-in for Outlook's Send/Receive of IMAP accounts: each account of the profile signs in to
 // its IMAP server with its "IMAP Password" and downloads every folder's messages (sent time,
-// subject, attachment count) into the account's cached store.
+// subject, attachment count) into the account's cached store; a delivery report
+// (multipart/report) becomes a report item, as in Outlook.
 using System;
 using System.Collections;
 using System.Linq;
@@ -46,7 +47,7 @@ namespace OutlookStandIn
                 return null;
             }
             byte[] encrypted = value.Skip(1).Take(value.Length - 2).ToArray();
-            return Encoding.Unicode.GetString(ProtectedData.Unprotect(encrypted, null, DataProtectionScope.LocalMachine)).TrimEnd('\0');
+            return Encoding.Unicode.GetString(ProtectedData.Unprotect(encrypted, null, DataProtectionScope.CurrentUser)).TrimEnd('\0');
         }
     }
 
@@ -146,6 +147,7 @@ namespace OutlookStandIn
                             Subject = summary.Envelope.Subject,
                             SentOn = sent.LocalDateTime,
                             AttachmentCount = summary.Attachments.Count(),
+                            MessageClass = summary.Body.ContentType.IsMimeType("multipart", "report") ? "REPORT.IPM.Note" : null,
                         });
                     }
                     folder.Close();

@@ -25,8 +25,9 @@ namespace System.Management.Automation
                 case "myfunc-import-exchange2013":
                     return Import((PSSession)parameters["sess"], (string)parameters["mailboxname"], (string)parameters["pstpath"], (string)parameters["name"]);
                 case "myfunc-getstatus-exchange2013":
+                    string[] statuses = parameters["status"] as string[] ?? new[] { (string)parameters["status"] };
                     return Requests(runspace.ImportedServer, (string)parameters["name"])
-                        .Where(r => (string)r.Attribute("status") == (string)parameters["status"])
+                        .Where(r => statuses.Contains((string)r.Attribute("status")))
                         .Select(r => (object)(string)r.Attribute("name")).ToList();
                 case "myfunc-remove-exchange2013":
                     Remove(runspace.ImportedServer, (string)parameters["name"]);

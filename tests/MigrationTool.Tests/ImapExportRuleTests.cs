@@ -107,9 +107,24 @@ namespace MigrationTool.Tests
                 Assert.Null(passwords["user1"]);
                 byte[] stored = passwords["user2"];
                 Assert.Equal(2, stored[0]);
-                byte[] plain = ProtectedData.Unprotect(stored.Skip(1).Take(stored.Length - 2).ToArray(), null, DataProtectionScope.LocalMachine);
+                byte[] plain = ProtectedData.Unprotect(stored.Skip(1).Take(stored.Length - 2).ToArray(), null, DataProtectionScope.CurrentUser);
                 Assert.Equal("Secret1", Encoding.Unicode.GetString(plain).TrimEnd('\0'));
             }
+        }
+
+        [Fact]
+        public void DownloadWaitGoesOnWhileOutlooksDataFileGrows()
+        {
+            string path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
+                "Microsoft", "Outlook", "user1@test.local - MigrationProfile7.pst");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, "1");
+            using (ProgramDriver program = new ProgramDriver())
+            using (new System.Threading.Timer(s => File.AppendAllText(path, "2"), null, 300, System.Threading.Timeout.Infinite))
+            {
+                Assert.False((bool)program.Call("CheckPstFileSize", Users("user1"), "MigrationProfile7", 2));
+            }
+            File.Delete(path);
         }
 
         internal static List<string[]> Users(params string[] names)
