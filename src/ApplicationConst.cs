@@ -124,7 +124,7 @@ namespace MigrationTool
         /// <summary>
         /// CAPABILITYコマンド
         /// </summary>
-        public const string IMAP_COMMAND_LOGIN2 = "? CAPABILITY\r\n";
+        public const string IMAP_COMMAND_CAPABILITY = "? CAPABILITY\r\n";
 
         /// <summary>
         /// MAPI
