@@ -46,7 +46,7 @@ namespace MigrationTool
         {
             // The timestamp carries only hours, minutes and seconds, so entries from different
             // days cannot be told apart by time alone.
-            txtTarget.AppendText(DateTime.Now.ToString(@"HH:mm:ss") + " " + strDetail);
+            txtTarget.AppendText(DateTime.Now.ToString(LogConst.LOG_TIMEFORMAT) + " " + strDetail);
             txtTarget.AppendText(Environment.NewLine);
             // Moving the caret to the end before scrolling keeps the newest line in view as the
             // log grows.
@@ -54,7 +54,7 @@ namespace MigrationTool
             txtTarget.ScrollToCaret();
             // The same line also goes to the "Migration" trace source, so the on-screen log and
             // the file log stay in step.
-            FileLogTrace.WriteTraceLog(DateTime.Now.ToString(@"HH:mm:ss") + " " + strDetail);
+            FileLogTrace.WriteTraceLog(DateTime.Now.ToString(LogConst.LOG_TIMEFORMAT) + " " + strDetail);
         }
     }
 
@@ -84,9 +84,9 @@ namespace MigrationTool
         {
             // Removing the "Default" listener stops every trace event from also going to the
             // debugger output; call this once before logging starts.
-            appTrace.Listeners.Remove("Default");
-            appResult.Listeners.Remove("Default");
-            appError.Listeners.Remove("Default");
+            appTrace.Listeners.Remove(LogConst.REMOVE_DEFAULT);
+            appResult.Listeners.Remove(LogConst.REMOVE_DEFAULT);
+            appError.Listeners.Remove(LogConst.REMOVE_DEFAULT);
         }
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace MigrationTool
         {
             // The count is passed as the event id, so it appears in the id column of the result
             // log rather than in the message text.
-            appResult.TraceEvent(TraceEventType.Information, cnt, DateTime.Now.ToString(@"HH:mm:ss") + " " + strMessage);
+            appResult.TraceEvent(TraceEventType.Information, cnt, DateTime.Now.ToString(LogConst.LOG_TIMEFORMAT) + " " + strMessage);
             appResult.Flush();
         }
 

@@ -380,7 +380,7 @@ namespace MigrationTool
         {
             // The on-screen log is cleared each run, so it only shows the current import.
             this.txt2013Log.Text = string.Empty;
-            this.clsMod.WriteLog(this.txt2013Log, string.Format("{0} 開始 ","Exchange2013　メールデータ　インポート"));
+            this.clsMod.WriteLog(this.txt2013Log, string.Format(LogConst.LOG_START,"Exchange2013　メールデータ　インポート"));
 
             // オプション - 移行設定読み取り
             this.GetOptionFormValue();
@@ -408,10 +408,10 @@ namespace MigrationTool
             }
 
             // 移行可否確認
-            if (MessageBox.Show("メールデータのインポートを開始します。よろしいですか", string.Empty,
+            if (MessageBox.Show(MessageConst.MSG_QUESTION_MAIL_IMPORT, string.Empty,
                 MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
             {
-                this.clsMod.WriteLog(this.txt2013Log, string.Format("{0} 中断 ","Exchange2013　メールデータ　インポート"));
+                this.clsMod.WriteLog(this.txt2013Log, string.Format(LogConst.LOG_CANCEL,"Exchange2013　メールデータ　インポート"));
                 this.SwitchExecButton(true);
                 return;
             }
@@ -428,7 +428,7 @@ namespace MigrationTool
             // 2013の認証情報の整合性取得
             if (!this.Check2013Information(Info2013))
             {
-                MessageBox.Show("Exchange2013情報が不正です。ご確認ください", string.Empty,
+                MessageBox.Show(MessageConst.MSG_ERROR_INVALIDINFO, string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txtEx2013ServerName.Focus();
                 this.SwitchExecButton(true);
@@ -442,7 +442,7 @@ namespace MigrationTool
             try
             {
                 // ユーザーリストの作成
-                this.clsMod.WriteLog(this.txt2013Log, string.Format("{0} 開始 ", "対象ユーザーリスト作成処理"));
+                this.clsMod.WriteLog(this.txt2013Log, string.Format(LogConst.LOG_START, "対象ユーザーリスト作成処理"));
                 List<string[]> listUsers = new List<string[]>();
                 try
                 {
@@ -452,63 +452,63 @@ namespace MigrationTool
                 }
                 catch
                 {
-                    MessageBox.Show("ユーザー定義ファイルが不正な形式です", string.Empty,
+                    MessageBox.Show(MessageConst.MSG_ERROR_INVALIDFILE, string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    this.clsMod.WriteLog(this.txt2013Log, string.Format("{0} 終了! ", "対象ユーザーリスト作成処理"));
+                    this.clsMod.WriteLog(this.txt2013Log, string.Format(LogConst.LOG_END, "対象ユーザーリスト作成処理"));
                     this.SwitchExecButton(true);
                     return;
                 }
-                this.clsMod.WriteLog(this.txt2013Log, string.Format("{0} 終了! ", "対象ユーザーリスト作成処理"));
+                this.clsMod.WriteLog(this.txt2013Log, string.Format(LogConst.LOG_END, "対象ユーザーリスト作成処理"));
 
 
                 // PSTファイル格納フォルダーのアクセス権限チェック
-                this.clsMod.WriteLog(this.txt2013Log, string.Format("{0} 開始 ", "PSTファイル格納フォルダーアクセス権限確認"));
+                this.clsMod.WriteLog(this.txt2013Log, string.Format(LogConst.LOG_START, "PSTファイル格納フォルダーアクセス権限確認"));
                 // The import only goes ahead when Everyone has an Allow rule for exactly
                 // FullControl on this folder.
                 if (!this.CheckSecurityAndAccessRule(strFolderPath))
                 {
-                    MessageBox.Show("PSTファイル格納フォルダーにフルコントロールの権限がありません", string.Empty,
+                    MessageBox.Show(MessageConst.MSG_ERROR_INVALIDAUTHORITY, string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    this.clsMod.WriteLog(this.txt2013Log, string.Format("{0} 異常終了 ", "PSTファイル格納フォルダーアクセス権限確認"));
+                    this.clsMod.WriteLog(this.txt2013Log, string.Format(LogConst.LOG_ERROR, "PSTファイル格納フォルダーアクセス権限確認"));
                     this.SwitchExecButton(true);
                     return;
                 }
-                this.clsMod.WriteLog(this.txt2013Log, string.Format("{0} 終了! ", "PSTファイル格納フォルダーアクセス権限確認"));
+                this.clsMod.WriteLog(this.txt2013Log, string.Format(LogConst.LOG_END, "PSTファイル格納フォルダーアクセス権限確認"));
 
 
                 // 2013メールボックスの存在チェック
-                this.clsMod.WriteLog(this.txt2013Log, string.Format("{0} 開始 ", "対象ユーザーメールボックス存在確認"));
+                this.clsMod.WriteLog(this.txt2013Log, string.Format(LogConst.LOG_START, "対象ユーザーメールボックス存在確認"));
                 // The check stops at the first mailbox that is missing, so the run never starts
                 // with only some of the mailboxes known.
                 if (!this.Check2013UserMailBox(listUsers, Info2013))
                 {
-                    MessageBox.Show("Exchange2013のメールボックスが作成されていないユーザーが存在します", string.Empty,
+                    MessageBox.Show(MessageConst.MSG_ERROR_INVALIDMAILBOX, string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    this.clsMod.WriteLog(this.txt2013Log, string.Format("{0} 異常終了 ", "対象ユーザーメールボックス存在確認"));
+                    this.clsMod.WriteLog(this.txt2013Log, string.Format(LogConst.LOG_ERROR, "対象ユーザーメールボックス存在確認"));
                     this.SwitchExecButton(true);
                     return;
                 }
-                this.clsMod.WriteLog(this.txt2013Log, string.Format("{0} 終了! ", "対象ユーザーメールボックス存在確認"));
+                this.clsMod.WriteLog(this.txt2013Log, string.Format(LogConst.LOG_END, "対象ユーザーメールボックス存在確認"));
 
                 // 2013メールボックスインポート実行
-                this.clsMod.WriteLog(this.txt2013Log, string.Format("{0} 開始 ", "PSTファイルインポート処理"));
+                this.clsMod.WriteLog(this.txt2013Log, string.Format(LogConst.LOG_START, "PSTファイルインポート処理"));
                 // This blocks until every user has been processed. Each user is polled at
                 // 60-second intervals while the UI stays responsive through DoEvents.
                 this.ExecuteRemoteShell(listUsers, Info2013, strFolderPath);
-                this.clsMod.WriteLog(this.txt2013Log, string.Format("{0} 終了! ", "PSTファイルインポート処理"));
+                this.clsMod.WriteLog(this.txt2013Log, string.Format(LogConst.LOG_END, "PSTファイルインポート処理"));
 
 
-                this.clsMod.WriteLog(this.txt2013Log, string.Format("{0} 完了!", "Exchange2013　メールデータ　インポート"));
+                this.clsMod.WriteLog(this.txt2013Log, string.Format(LogConst.LOG_COMPLETE, "Exchange2013　メールデータ　インポート"));
  
                 string strMsg = this.GetAppPath() + @"\log\MigrationResult.log";
-                MessageBox.Show("メールデータのインポートが完了しました。結果は以下のログを確認してください" + Environment.NewLine + strMsg, string.Empty,
+                MessageBox.Show(MessageConst.MSG_FINISH_MAIL_IMPORT + Environment.NewLine + strMsg, string.Empty,
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                 //エラーフラグ確認
                 if (!this.bolMigrationMailBoxImport)
                 {
                     string strMsg2 = this.GetAppPath() + @"\log\MigrationError.log";
-                    MessageBox.Show("インポートに失敗したメールボックスがあります。以下のログを確認してください" + Environment.NewLine + strMsg2, string.Empty,
+                    MessageBox.Show(MessageConst.MSG_ERROR_MAIL_IMPORT + Environment.NewLine + strMsg2, string.Empty,
                             MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
@@ -516,9 +516,9 @@ namespace MigrationTool
             {
                 // Any exception from list creation onwards ends up here. The details go only to
                 // the error log file, and the user sees the path.
-                FileLogTrace.WriteErrorLog(DateTime.Now.ToString("HH:mm:ss") + " " + Convert.ToString(ex));
+                FileLogTrace.WriteErrorLog(DateTime.Now.ToString(LogConst.LOG_TIMEFORMAT) + " " + Convert.ToString(ex));
                 string strMsg = this.GetAppPath() + @"\log\MigrationError.log";
-                MessageBox.Show("メールデータのインポートに失敗しました。以下のログを確認してください" + Environment.NewLine + strMsg, string.Empty,
+                MessageBox.Show(MessageConst.MSG_FINISH_MAIL_IMPORT_ERROR + Environment.NewLine + strMsg, string.Empty,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             this.SwitchExecButton(true);
@@ -533,7 +533,7 @@ namespace MigrationTool
             this.txtPfLog2003.Text = string.Empty;
             string strFolderPath = string.Empty;
 
-            this.clsMod.WriteLog(this.txtPfLog2003, string.Format("{0} 開始 ", "Exchange2003　パブリックフォルダー　エクスポート"));
+            this.clsMod.WriteLog(this.txtPfLog2003, string.Format(LogConst.LOG_START, "Exchange2003　パブリックフォルダー　エクスポート"));
 
             // オプション - 移行設定読み取り
             this.GetOptionFormValue();
@@ -559,10 +559,10 @@ namespace MigrationTool
             }
 
             // 移行可否確認
-            if (MessageBox.Show("パブリックフォルダーのエクスポートを開始します。よろしいですか", string.Empty,
+            if (MessageBox.Show(MessageConst.MSG_QUESTION_PF_EXPORT, string.Empty,
                 MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
             {
-                this.clsMod.WriteLog(this.txtPfLog2003, string.Format("{0} 中断 ", "Exchange2003　パブリックフォルダー　エクスポート"));
+                this.clsMod.WriteLog(this.txtPfLog2003, string.Format(LogConst.LOG_CANCEL, "Exchange2003　パブリックフォルダー　エクスポート"));
                 this.SwitchExecButton(true);
                 return;
             }
@@ -575,11 +575,11 @@ namespace MigrationTool
                 Info2003.DomainName = this.txtEx2003Domain.Text.Trim();
                 Info2003.UserName = this.txtEx2003AdminUser.Text.Trim();
 
-                this.clsMod.WriteLog(this.txtPfLog2003, string.Format("{0} 開始 ", "Exchange2003　サーバー認証登録処理"));
+                this.clsMod.WriteLog(this.txtPfLog2003, string.Format(LogConst.LOG_START, "Exchange2003　サーバー認証登録処理"));
                 // The credential script runs before Outlook starts, so the profile can sign in to
                 // the 2003 server.
                 this.CreateCredentialInfo(Info2003.ServerName, Info2003.DomainName, Info2003.UserName);
-                this.clsMod.WriteLog(this.txtPfLog2003, string.Format("{0} 終了! ", "Exchange2003　サーバー認証登録処理"));
+                this.clsMod.WriteLog(this.txtPfLog2003, string.Format(LogConst.LOG_END, "Exchange2003　サーバー認証登録処理"));
 
                 string strFilePath = this.txtPublicPstFilePath2003.Text.Trim();
                 string strOutLookFolder = this.txtPublicFolder2003.Text.Trim();
@@ -596,8 +596,8 @@ namespace MigrationTool
                 // Each SleepApplication(3) waits about 3 seconds while still pumping messages.
                 this.SleepApplication(3);
 
-                this.clsMod.WriteLog(this.txtPfLog2003, string.Format("{0} 開始 ", "Exchange2003　パブリックフォルダーエクスポート処理"));
-                using (OutlookOperation outlook = new OutlookOperation("Ex2003Migration"))
+                this.clsMod.WriteLog(this.txtPfLog2003, string.Format(LogConst.LOG_START, "Exchange2003　パブリックフォルダーエクスポート処理"));
+                using (OutlookOperation outlook = new OutlookOperation(ApplicationConst.PROFILE_NAME_2003))
                 {
                     outlook.ExportPublicFolderPstFile(strExtension, strOutLookFolder);
                 }
@@ -608,25 +608,25 @@ namespace MigrationTool
                 this.ExitProcessOutLook(0);
                 this.SleepApplication(3);
 
-                this.RebootOutLookProccess("Ex2003Migration", null);
+                this.RebootOutLookProccess(ApplicationConst.PROFILE_NAME_2003, null);
                 // The cached Outlook objects are cleared, because they belonged to the process
                 // that was just killed.
                 this.olApp1 = null;
                 this.olNS1 = null;
                 this.oFolder1 = null;
                 this.olSyncObj1 = null;
-                this.clsMod.WriteLog(this.txtPfLog2003, string.Format("{0} 終了! ", "Exchange2003　パブリックフォルダーエクスポート処理"));
+                this.clsMod.WriteLog(this.txtPfLog2003, string.Format(LogConst.LOG_END, "Exchange2003　パブリックフォルダーエクスポート処理"));
  
                 
-                this.clsMod.WriteLog(this.txtPfLog2003, string.Format("{0} 完了!", "Exchange2003　パブリックフォルダー　エクスポート"));
-                MessageBox.Show("パブリックフォルダーのエクスポートが完了しました", string.Empty,
+                this.clsMod.WriteLog(this.txtPfLog2003, string.Format(LogConst.LOG_COMPLETE, "Exchange2003　パブリックフォルダー　エクスポート"));
+                MessageBox.Show(MessageConst.MSG_FINISH_PF_EXPORT, string.Empty,
                 MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
             {
-                FileLogTrace.WriteErrorLog(DateTime.Now.ToString("HH:mm:ss") + " " + Convert.ToString(ex));
+                FileLogTrace.WriteErrorLog(DateTime.Now.ToString(LogConst.LOG_TIMEFORMAT) + " " + Convert.ToString(ex));
                 string strMsg = this.GetAppPath() + @"\log\MigrationError.log";
-                MessageBox.Show("パブリックフォルダーのエクスポートに失敗しました。以下のログを確認してください" + Environment.NewLine + strMsg, string.Empty,
+                MessageBox.Show(MessageConst.MSG_ERROR_PF_EXPORT + Environment.NewLine + strMsg, string.Empty,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
@@ -642,7 +642,7 @@ namespace MigrationTool
             this.txtPfLog2013.Text = string.Empty;
             string strFolderPath = string.Empty;
 
-            this.clsMod.WriteLog(this.txtPfLog2013, string.Format("{0} 開始 ", "Exchange2013　パブリックフォルダー　インポート"));
+            this.clsMod.WriteLog(this.txtPfLog2013, string.Format(LogConst.LOG_START, "Exchange2013　パブリックフォルダー　インポート"));
 
             // オプション - 移行設定読み取り
             this.GetOptionFormValue();
@@ -669,10 +669,10 @@ namespace MigrationTool
             }
 
             //移行可否確認
-            if (MessageBox.Show("パブリックフォルダーのインポートを開始します。よろしいですか", string.Empty,
+            if (MessageBox.Show(MessageConst.MSG_QUESTION_PF_IMPORT, string.Empty,
                 MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
             {
-                this.clsMod.WriteLog(this.txtPfLog2013, string.Format("{0} 中断 ", "Exchange2013　パブリックフォルダー　インポート"));
+                this.clsMod.WriteLog(this.txtPfLog2013, string.Format(LogConst.LOG_CANCEL, "Exchange2013　パブリックフォルダー　インポート"));
                 this.SwitchExecButton(true);
                 return;
             }
@@ -685,9 +685,9 @@ namespace MigrationTool
 
                 // This log label says 2003 even though this is the 2013 import path. The text is
                 // kept as it stands.
-                this.clsMod.WriteLog(this.txtPfLog2013, string.Format("{0} 開始 ", "Exchange2003　パブリックフォルダーインポート処理"));
+                this.clsMod.WriteLog(this.txtPfLog2013, string.Format(LogConst.LOG_START, "Exchange2003　パブリックフォルダーインポート処理"));
                 this.SleepApplication(3);
-                using (OutlookOperation outlook = new OutlookOperation("Ex2013Migration"))
+                using (OutlookOperation outlook = new OutlookOperation(ApplicationConst.PROFILE_NAME_2013))
                 {
                     outlook.ImportPublicFolderPstFile(strFilePath, strOutLookFolder);
                 }
@@ -698,23 +698,23 @@ namespace MigrationTool
                 this.ExitProcessOutLook(0);
                 this.SleepApplication(3);
 
-                this.RebootOutLookProccess("Ex2013Migration", null);
+                this.RebootOutLookProccess(ApplicationConst.PROFILE_NAME_2013, null);
                 this.olApp1 = null;
                 this.olNS1 = null;
                 this.oFolder1 = null;
                 this.olSyncObj1 = null;
-                this.clsMod.WriteLog(this.txtPfLog2013, string.Format("{0} 終了! ", "Exchange2003　パブリックフォルダーインポート処理"));
+                this.clsMod.WriteLog(this.txtPfLog2013, string.Format(LogConst.LOG_END, "Exchange2003　パブリックフォルダーインポート処理"));
  
 
-                this.clsMod.WriteLog(this.txtPfLog2013, string.Format("{0} 完了!", "Exchange2013　パブリックフォルダー　インポート"));
-                MessageBox.Show("パブリックフォルダーのインポートが完了しました", string.Empty,
+                this.clsMod.WriteLog(this.txtPfLog2013, string.Format(LogConst.LOG_COMPLETE, "Exchange2013　パブリックフォルダー　インポート"));
+                MessageBox.Show(MessageConst.MSG_FINISH_PF_IMPORT, string.Empty,
                 MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
             {
-                FileLogTrace.WriteErrorLog(DateTime.Now.ToString("HH:mm:ss") + " " + Convert.ToString(ex));
+                FileLogTrace.WriteErrorLog(DateTime.Now.ToString(LogConst.LOG_TIMEFORMAT) + " " + Convert.ToString(ex));
                 string strMsg = this.GetAppPath() + @"\log\MigrationError.log";
-                MessageBox.Show("パブリックフォルダーのインポートに失敗しました。以下のログを確認してください" + Environment.NewLine + strMsg, string.Empty,
+                MessageBox.Show(MessageConst.MSG_ERROR_PF_IMPORT + Environment.NewLine + strMsg, string.Empty,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
@@ -730,7 +730,7 @@ namespace MigrationTool
         {
             // The form has no control box (ControlBox is false), so this button is the normal way
             // to close it. FormClosing then saves the settings.
-            if (MessageBox.Show("終了します。よろしいですか", string.Empty, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
+            if (MessageBox.Show(MessageConst.MSG_QUESTION_FINISH, string.Empty, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
             {
                 this.Close();
             }
@@ -746,8 +746,8 @@ namespace MigrationTool
         {
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.FileName = string.Empty;
-            openFileDialog.Filter = "CSVファイル(*.csv)|*.csv";
-            openFileDialog.Title = string.Format("{0}を選択してください", "ファイル");
+            openFileDialog.Filter = MessageConst.MSG_SELECT_FILTER_CSV;
+            openFileDialog.Title = string.Format(MessageConst.MSG_SELECT_TARGET, MessageConst.MSG_TITLE_FILE);
             openFileDialog.RestoreDirectory = true;
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
@@ -762,7 +762,7 @@ namespace MigrationTool
         private void btnImapSelectFolder_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
-            folderBrowserDialog.Description = string.Format("{0}を選択してください", "共有フォルダー");
+            folderBrowserDialog.Description = string.Format(MessageConst.MSG_SELECT_TARGET, MessageConst.MSG_TITLE_COMMONFOLDER);
             // When a server name is entered, the dialog opens at the UNC root "\\server\" so a
             // share on it can be chosen.
             if (!string.IsNullOrEmpty(this.txtEx2013ServerName.Text))
@@ -782,7 +782,7 @@ namespace MigrationTool
         private void btn2013SelectFolder_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
-            folderBrowserDialog.Description = string.Format("{0}を選択してください", "共有フォルダー");
+            folderBrowserDialog.Description = string.Format(MessageConst.MSG_SELECT_TARGET, MessageConst.MSG_TITLE_COMMONFOLDER);
             if (!string.IsNullOrEmpty(this.txtEx2013ServerName.Text))
             {
                 // Start at the server's UNC root. The import later requires the chosen path to
@@ -803,7 +803,7 @@ namespace MigrationTool
         private void btnSelectPublicFolder2003_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
-            folderBrowserDialog.Description = string.Format("{0}を選択してください", "ファイル");
+            folderBrowserDialog.Description = string.Format(MessageConst.MSG_SELECT_TARGET, MessageConst.MSG_TITLE_FILE);
             if (folderBrowserDialog.ShowDialog(this) == DialogResult.OK)
             {
                 this.txtPublicPstFilePath2003.Text = folderBrowserDialog.SelectedPath;
@@ -819,8 +819,8 @@ namespace MigrationTool
         {
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.FileName = string.Empty;
-            openFileDialog.Filter = "PSTファイル(*.pst)|*.pst";
-            openFileDialog.Title = string.Format("{0}を選択してください", "ファイル");
+            openFileDialog.Filter = MessageConst.MSG_SELECT_FILTER_PST;
+            openFileDialog.Title = string.Format(MessageConst.MSG_SELECT_TARGET, MessageConst.MSG_TITLE_FILE);
             openFileDialog.RestoreDirectory = true;
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
@@ -868,7 +868,7 @@ namespace MigrationTool
                     // whole read.
                     if (tempArray.Length != 3)
                     {
-                        this.clsMod.WriteLog(targetText, string.Format("{0} 異常終了 ", "不正な値のため"));
+                        this.clsMod.WriteLog(targetText, string.Format(LogConst.LOG_ERROR, LogConst.LOG_INVALIDVALUE));
                         throw new Exception();
                     }
 
@@ -877,14 +877,14 @@ namespace MigrationTool
                     if (tempArray[0].Length == 0 ||
                        tempArray[1].Length == 0)
                     {
-                        this.clsMod.WriteLog(targetText, string.Format("{0} 異常終了 ", "不正な値のため"));
+                        this.clsMod.WriteLog(targetText, string.Format(LogConst.LOG_ERROR, LogConst.LOG_INVALIDVALUE));
                         throw new Exception();
                     }
 
                     // count is 0 only for the first line, which is validated but not added.
                     if (count != 0)
                     {
-                        this.clsMod.WriteLog(targetText, string.Format("{0} 追加 ", tempArray[1]));
+                        this.clsMod.WriteLog(targetText, string.Format(LogConst.LOG_ADD, tempArray[1]));
 
 
                         // DoEvents keeps the log box repainting while large files load.
@@ -1044,12 +1044,12 @@ namespace MigrationTool
                 string prfData = string.Empty;
                 // The template is read relative to the current directory, not GetAppPath(), and
                 // must be UTF-16 (Encoding.Unicode).
-                using (StreamReader sr = new StreamReader(@".\PrfTemplate\TemplateImap.prf", Encoding.Unicode))
+                using (StreamReader sr = new StreamReader(ApplicationConst.TEMPLATE_PRF_IMAP, Encoding.Unicode))
                 {
                     prfData = sr.ReadToEnd();
                 }
 
-                string strPath = string.Format(@"{0}\{1}.prf", prfFolderPath.TrimEnd('\\'), profileName);
+                string strPath = string.Format(ApplicationConst.PATH_PRFFILE, prfFolderPath.TrimEnd('\\'), profileName);
                 // The file is overwritten and written as UTF-16, the same encoding as the
                 // template.
                 using (StreamWriter sw = new StreamWriter(strPath, false, Encoding.Unicode))
@@ -1087,12 +1087,12 @@ namespace MigrationTool
                 sbNumKey.Append(Environment.NewLine);
 
                 string prfData = string.Empty;
-                using (StreamReader sr = new StreamReader(@".\PrfTemplate\TemplateExchange.prf", Encoding.Unicode))
+                using (StreamReader sr = new StreamReader(ApplicationConst.TEMPLATE_PRF_EXCHANGE, Encoding.Unicode))
                 {
                     prfData = sr.ReadToEnd();
                 }
 
-                string strPath = string.Format(@"{0}\{1}.prf", prfFolderPath.TrimEnd('\\'), profileName);
+                string strPath = string.Format(ApplicationConst.PATH_PRFFILE, prfFolderPath.TrimEnd('\\'), profileName);
                 using (StreamWriter sw = new StreamWriter(strPath, false, Encoding.Unicode))
                 {
                     //テンプレートのパラメータを入れ替えて出力
@@ -1128,12 +1128,12 @@ namespace MigrationTool
                 sbNumKey.Append(Environment.NewLine);
 
                 string prfData = string.Empty;
-                using (StreamReader sr = new StreamReader(@".\PrfTemplate\TemplateExchange.prf", Encoding.Unicode))
+                using (StreamReader sr = new StreamReader(ApplicationConst.TEMPLATE_PRF_EXCHANGE, Encoding.Unicode))
                 {
                     prfData = sr.ReadToEnd();
                 }
 
-                string strPath = string.Format(@"{0}\{1}.prf", prfFolderPath.TrimEnd('\\'), profileName);
+                string strPath = string.Format(ApplicationConst.PATH_PRFFILE, prfFolderPath.TrimEnd('\\'), profileName);
                 using (StreamWriter sw = new StreamWriter(strPath, false, Encoding.Unicode))
                 {
                     //テンプレートのパラメータを入れ替えて出力
@@ -1177,7 +1177,7 @@ namespace MigrationTool
             {
 
                 //プロファイル名から対象ユーザ名のサブキーを取得
-                string targetSubKey = @"Software\Microsoft\Windows NT\CurrentVersion\Windows Messaging Subsystem\Profiles\" + profileName + @"\9375CFF0413111d3B88A00104B2A6676";
+                string targetSubKey = ApplicationConst.REG_KEY_PROFILE + @"\" + profileName + @"\" + ApplicationConst.REG_KEY_ACCOUNT;
                 // Each subkey under this key is one service of the profile.
                 string[] serviceKey = RegistryEdit.GetSubKeyNames(targetSubKey);
 
@@ -1186,7 +1186,7 @@ namespace MigrationTool
                     string strTemp = targetSubKey + @"\" + key;
                     //IMAP User が存在しているかチェック
                     object result;
-                    result = RegistryEdit.ReadRegistryValue(strTemp, "IMAP User");
+                    result = RegistryEdit.ReadRegistryValue(strTemp, ApplicationConst.REG_IMAPUSER);
                     // Subkeys without an "IMAP User" value are skipped.
                     if (result != null)
                     {
@@ -1210,7 +1210,7 @@ namespace MigrationTool
                         {
                             //一致した場合のみ対象レジストリを更新
                             Byte[] pass = RegistryValue.EncryptImapPassword(imapUserPassword);
-                            RegistryEdit.SetRegistryValue(strTemp, "IMAP Password", pass, RegistryDataType.Binary);
+                            RegistryEdit.SetRegistryValue(strTemp, ApplicationConst.REG_IMAPPASSWORD, pass, RegistryDataType.Binary);
                         }
                     }
                 }
@@ -1298,7 +1298,7 @@ namespace MigrationTool
             foreach (Process pro in p)
             {
                 // ProcessName has no ".exe" extension and this comparison is case-sensitive.
-                if (pro.ProcessName == "OUTLOOK")
+                if (pro.ProcessName == ApplicationConst.OUTLOOK)
                 {
                     if (processId == 0)
                     {
@@ -1348,7 +1348,7 @@ namespace MigrationTool
             //Outlookのプロセス
             foreach (Process pro in p)
             {
-                if (pro.ProcessName == "OUTLOOK")
+                if (pro.ProcessName == ApplicationConst.OUTLOOK)
                 {
                     return true;
                 }
@@ -1367,7 +1367,7 @@ namespace MigrationTool
             //Outlookのプロセス
             foreach (Process pro in p)
             {
-                if (pro.ProcessName == "OUTLOOK")
+                if (pro.ProcessName == ApplicationConst.OUTLOOK)
                 {
                     // This applies to every OUTLOOK process. If a process has no main window, its
                     // handle is zero.
@@ -1389,7 +1389,7 @@ namespace MigrationTool
             //Outlookのプロセス
             foreach (Process pro in p)
             {
-                if (pro.ProcessName == "OUTLOOK")
+                if (pro.ProcessName == ApplicationConst.OUTLOOK)
                 {
                     // True as soon as any one OUTLOOK window is maximized.
                     if (IsZoomed(pro.MainWindowHandle))
@@ -1412,7 +1412,7 @@ namespace MigrationTool
             //Outlookのプロセス
             foreach (Process pro in p)
             {
-                if (pro.ProcessName == "OUTLOOK")
+                if (pro.ProcessName == ApplicationConst.OUTLOOK)
                 {
                     ShowWindow(pro.MainWindowHandle, 3);
                     SetForegroundWindow(pro.MainWindowHandle);
@@ -1428,7 +1428,7 @@ namespace MigrationTool
             // IsNullOrEmpty does not trim, so a field that holds only spaces passes here.
             if (string.IsNullOrEmpty(this.txtImapServerName.Text))
             {
-                MessageBox.Show(string.Format("{0}を入力してください", "サーバー名 (またはIPアドレス)"), string.Empty,
+                MessageBox.Show(string.Format(MessageConst.MSG_INPUT_TEXT, MessageConst.MSG_SERVERNAME), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txtImapServerName.Focus();
                 return false;
@@ -1436,7 +1436,7 @@ namespace MigrationTool
 
             if (string.IsNullOrEmpty(this.txtImapPassword.Text))
             {
-                MessageBox.Show(string.Format("{0}を入力してください", "パスワード"), string.Empty,
+                MessageBox.Show(string.Format(MessageConst.MSG_INPUT_TEXT, MessageConst.MSG_PASSWORD), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txtImapPassword.Focus();
                 return false;
@@ -1444,7 +1444,7 @@ namespace MigrationTool
 
             if (string.IsNullOrEmpty(this.txtImapTargetFilePath.Text))
             {
-                MessageBox.Show(string.Format("{0}を入力してください", "対象ユーザー定義ファイル"), string.Empty,
+                MessageBox.Show(string.Format(MessageConst.MSG_INPUT_TEXT, MessageConst.MSG_USERFILE), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txtImapTargetFilePath.Focus();
                 return false;
@@ -1452,7 +1452,7 @@ namespace MigrationTool
 
             if (string.IsNullOrEmpty(this.txtImapPstFilePath.Text))
             {
-                MessageBox.Show(string.Format("{0}を入力してください", "PSTファイル格納フォルダ"), string.Empty,
+                MessageBox.Show(string.Format(MessageConst.MSG_INPUT_TEXT, MessageConst.MSG_PSTFILEPATH), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txtImapPstFilePath.Focus();
                 return false;
@@ -1469,7 +1469,7 @@ namespace MigrationTool
         {
             if (string.IsNullOrEmpty(this.txtEx2013ServerName.Text))
             {
-                MessageBox.Show(string.Format("{0}を入力してください", "サーバー名 (FQDN)"), string.Empty,
+                MessageBox.Show(string.Format(MessageConst.MSG_INPUT_TEXT, MessageConst.MSG_FQDN), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txtEx2013ServerName.Focus();
                 return false;
@@ -1477,7 +1477,7 @@ namespace MigrationTool
 
             if (string.IsNullOrEmpty(this.txtEx2013Domain.Text))
             {
-                MessageBox.Show(string.Format("{0}を入力してください", "ドメイン"), string.Empty,
+                MessageBox.Show(string.Format(MessageConst.MSG_INPUT_TEXT, MessageConst.MSG_DOMAINNAME), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txtEx2013Domain.Focus();
                 return false;
@@ -1485,7 +1485,7 @@ namespace MigrationTool
 
             if (string.IsNullOrEmpty(this.txtEx2013User.Text))
             {
-                MessageBox.Show(string.Format("{0}を入力してください", "ユーザー名"), string.Empty,
+                MessageBox.Show(string.Format(MessageConst.MSG_INPUT_TEXT, MessageConst.MSG_USERNAME), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txtEx2013User.Focus();
                 return false;
@@ -1493,7 +1493,7 @@ namespace MigrationTool
 
             if (string.IsNullOrEmpty(this.txtEx2013Password.Text))
             {
-                MessageBox.Show(string.Format("{0}を入力してください", "パスワード"), string.Empty,
+                MessageBox.Show(string.Format(MessageConst.MSG_INPUT_TEXT, MessageConst.MSG_PASSWORD), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txtEx2013Password.Focus();
                 return false;
@@ -1501,7 +1501,7 @@ namespace MigrationTool
 
             if (string.IsNullOrEmpty(this.txt2013PstFilePath.Text))
             {
-                MessageBox.Show(string.Format("{0}を入力してください", "PSTファイル格納フォルダ"), string.Empty,
+                MessageBox.Show(string.Format(MessageConst.MSG_INPUT_TEXT, MessageConst.MSG_PSTFILEPATH), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txt2013PstFilePath.Focus();
                 return false;
@@ -1517,7 +1517,7 @@ namespace MigrationTool
 
             if (!File.Exists(this.txtImapTargetFilePath.Text))
             {
-                MessageBox.Show(string.Format("{0}が存在しません。もう一度選択してください", "対象ユーザー定義ファイル"), string.Empty,
+                MessageBox.Show(string.Format(MessageConst.MSG_ERROR_INVALIDPATH, MessageConst.MSG_USERFILE), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txtImapTargetFilePath.Focus();
                 return false;
@@ -1525,7 +1525,7 @@ namespace MigrationTool
 
             if (!Directory.Exists(this.txtImapPstFilePath.Text))
             {
-                MessageBox.Show(string.Format("{0}が存在しません。もう一度選択してください", "PSTファイル格納フォルダ"), string.Empty,
+                MessageBox.Show(string.Format(MessageConst.MSG_ERROR_INVALIDPATH, MessageConst.MSG_PSTFILEPATH), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txtImapPstFilePath.Focus();
                 return false;
@@ -1541,7 +1541,7 @@ namespace MigrationTool
         {
             if (!Directory.Exists(this.txt2013PstFilePath.Text))
             {
-                MessageBox.Show(string.Format("{0}が存在しません。もう一度選択してください", "PSTファイル格納フォルダ"), string.Empty,
+                MessageBox.Show(string.Format(MessageConst.MSG_ERROR_INVALIDPATH, MessageConst.MSG_PSTFILEPATH), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txt2013PstFilePath.Focus();
                 return false;
@@ -1551,7 +1551,7 @@ namespace MigrationTool
             // this check runs after the Directory.Exists check above.
             if (!Check2013ExistPstFile(this.txt2013PstFilePath.Text))
             {
-                MessageBox.Show(string.Format("{0}が存在しません。もう一度選択してください", "PSTファイル"), string.Empty,
+                MessageBox.Show(string.Format(MessageConst.MSG_ERROR_INVALIDPATH, MessageConst.MSG_PSTFILE), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txt2013PstFilePath.Focus();
                 return false;
@@ -1561,7 +1561,7 @@ namespace MigrationTool
             // "\\ex13.corp\pst" for "ex13.corp". Server names are compared case-sensitively.
             if (!this.clsMod.SearchString(this.txt2013PstFilePath.Text,txtEx2013ServerName.Text.Trim()))
             {
-                MessageBox.Show(string.Format("{0}は対象サーバーのネットワークフォルダではありません。もう一度選択してください", "PSTファイル格納フォルダ"), string.Empty,
+                MessageBox.Show(string.Format(MessageConst.MSG_ERROR_INVALIDNETWORKPATH, MessageConst.MSG_PSTFILEPATH), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txt2013PstFilePath.Focus();
                 return false;
@@ -1578,7 +1578,7 @@ namespace MigrationTool
         {
             if (string.IsNullOrEmpty(this.txtEx2003ServerFullName.Text))
             {
-                MessageBox.Show(string.Format("{0}を入力してください", "サーバー名 (またはIPアドレス)"), string.Empty,
+                MessageBox.Show(string.Format(MessageConst.MSG_INPUT_TEXT, MessageConst.MSG_SERVERNAME), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txtEx2003ServerFullName.Focus();
                 return false;
@@ -1586,7 +1586,7 @@ namespace MigrationTool
 
             if (string.IsNullOrEmpty(this.txtEx2003Domain.Text))
             {
-                MessageBox.Show(string.Format("{0}を入力してください", "ドメイン"), string.Empty,
+                MessageBox.Show(string.Format(MessageConst.MSG_INPUT_TEXT, MessageConst.MSG_DOMAINNAME), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txtEx2003Domain.Focus();
                 return false;
@@ -1594,7 +1594,7 @@ namespace MigrationTool
 
             if (string.IsNullOrEmpty(this.txtEx2003AdminUser.Text))
             {
-                MessageBox.Show(string.Format("{0}を入力してください", "ユーザー名"), string.Empty,
+                MessageBox.Show(string.Format(MessageConst.MSG_INPUT_TEXT, MessageConst.MSG_USERNAME), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txtEx2003AdminUser.Focus();
                 return false;
@@ -1602,7 +1602,7 @@ namespace MigrationTool
 
             if (string.IsNullOrEmpty(this.txtEx2003AdminPassword.Text))
             {
-                MessageBox.Show(string.Format("{0}を入力してください", "パスワード"), string.Empty,
+                MessageBox.Show(string.Format(MessageConst.MSG_INPUT_TEXT, MessageConst.MSG_PASSWORD), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txtEx2003AdminPassword.Focus();
                 return false;
@@ -1610,7 +1610,7 @@ namespace MigrationTool
 
             if (string.IsNullOrEmpty(this.txtPublicPstFilePath2003.Text))
             {
-                MessageBox.Show(string.Format("{0}を入力してください", "PSTファイル格納フォルダ"), string.Empty,
+                MessageBox.Show(string.Format(MessageConst.MSG_INPUT_TEXT, MessageConst.MSG_PSTFILEPATH), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txtPublicPstFilePath2003.Focus();
                 return false;
@@ -1618,7 +1618,7 @@ namespace MigrationTool
 
             if (string.IsNullOrEmpty(this.txtPublicFolder2003.Text))
             {
-                MessageBox.Show(string.Format("{0}を入力してください", "パブリックフォルダ名"), string.Empty,
+                MessageBox.Show(string.Format(MessageConst.MSG_INPUT_TEXT, MessageConst.MSG_PUBLICFOLDER), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txtPublicFolder2003.Focus();
                 return false;
@@ -1626,9 +1626,9 @@ namespace MigrationTool
 
             // The Outlook profile must already exist. This tool only checks for it and never
             // creates it.
-            if (!this.CheckProfileName("Ex2003Migration"))
+            if (!this.CheckProfileName(ApplicationConst.PROFILE_NAME_2003))
             {
-                MessageBox.Show("Ex2003Migrationのプロファイルが作成されていません。作成後に再度実行してください", string.Empty,
+                MessageBox.Show(MessageConst.MSG_NOREGISTED_EX2003, string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
@@ -1644,7 +1644,7 @@ namespace MigrationTool
         {
             if (string.IsNullOrEmpty(this.txtPublicPstFilePath2013.Text))
             {
-                MessageBox.Show(string.Format("{0}を入力してください", "PSTファイル格納フォルダ"), string.Empty,
+                MessageBox.Show(string.Format(MessageConst.MSG_INPUT_TEXT, MessageConst.MSG_PSTFILEPATH), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txtPublicPstFilePath2013.Focus();
                 return false;
@@ -1652,15 +1652,15 @@ namespace MigrationTool
 
             if (string.IsNullOrEmpty(this.txtPublicFolder2013.Text))
             {
-                MessageBox.Show(string.Format("{0}を入力してください", "パブリックフォルダ名"), string.Empty,
+                MessageBox.Show(string.Format(MessageConst.MSG_INPUT_TEXT, MessageConst.MSG_PUBLICFOLDER), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txtPublicFolder2013.Focus();
                 return false;
             }
 
-            if (!this.CheckProfileName("Ex2013Migration"))
+            if (!this.CheckProfileName(ApplicationConst.PROFILE_NAME_2013))
             {
-                MessageBox.Show("Ex2013Migrationのプロファイルが作成されていません。作成後に再度実行してください", string.Empty,
+                MessageBox.Show(MessageConst.MSG_NOREGISTED_EX2013, string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
@@ -1675,7 +1675,7 @@ namespace MigrationTool
         private bool CheckProfileName(string strTargetProfile)
         {
             bool bolFlg = false;
-            string targetSubKey = @"Software\Microsoft\Windows NT\CurrentVersion\Windows Messaging Subsystem\Profiles";
+            string targetSubKey = ApplicationConst.REG_KEY_PROFILE;
             string[] profileArray = RegistryEdit.GetSubKeyNames(targetSubKey);
             foreach (string profile in profileArray)
             {
@@ -1696,7 +1696,7 @@ namespace MigrationTool
         {
             if (!Directory.Exists(this.txtPublicPstFilePath2003.Text))
             {
-                MessageBox.Show(string.Format("{0}が存在しません。もう一度選択してください", "PSTファイル格納フォルダ"), string.Empty,
+                MessageBox.Show(string.Format(MessageConst.MSG_ERROR_INVALIDPATH, MessageConst.MSG_PSTFILEPATH), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txtPublicPstFilePath2003.Focus();
                 return false;
@@ -1712,7 +1712,7 @@ namespace MigrationTool
         {
             if (!File.Exists(this.txtPublicPstFilePath2013.Text))
             {
-                MessageBox.Show(string.Format("{0}が存在しません。もう一度選択してください", "PSTファイル"), string.Empty,
+                MessageBox.Show(string.Format(MessageConst.MSG_ERROR_INVALIDPATH, MessageConst.MSG_PSTFILE), string.Empty,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.txtPublicPstFilePath2013.Focus();
                 return false;
@@ -1742,8 +1742,8 @@ namespace MigrationTool
 
                 // Everyoneにフルコントロールが許可されているか確認
                 if (rule.AccessControlType.Equals(AccessControlType.Allow) &&
-                    (rule.IdentityReference as System.Security.Principal.NTAccount).Value == "Everyone" &&
-                    rule.FileSystemRights.ToString() == "FullControl")
+                    (rule.IdentityReference as System.Security.Principal.NTAccount).Value == ApplicationConst.EDIT_EVERYONE &&
+                    rule.FileSystemRights.ToString() == ApplicationConst.FULL_CONTROL)
                 {
                     return true;
                 }
@@ -1785,7 +1785,7 @@ namespace MigrationTool
             RunspaceConfigurationEntryCollection<ScriptConfigurationEntry> scripts = rsConfig.Scripts;
 
             //スクリプトを全て読み込む。
-            foreach (string file in Directory.GetFiles(Path.Combine(GetAppPath(), "ShellCommand"), "*.ps1"))
+            foreach (string file in Directory.GetFiles(Path.Combine(GetAppPath(), ShellCommandConst.PATH_SHELLCOMMAND), "*.ps1"))
             {
                 string strFileName = Path.GetFileNameWithoutExtension(file);
                 string psCommand = string.Empty;
@@ -1805,10 +1805,10 @@ namespace MigrationTool
                 {
                     PSCommand psc;
                     psc = new PSCommand();
-                    psc.AddCommand("MyFunc-Create-Exchange2013");
-                    psc.AddParameter("hostname", string.Format(@"http://{0}/PowerShell/", Info2013.ServerName));
-                    psc.AddParameter("username", string.Format(@"{0}\{1}", Info2013.DomainName, Info2013.UserName));
-                    psc.AddParameter("passwd", Info2013.UserPassword);
+                    psc.AddCommand(ShellCommandConst.COMMAND_CREATE);
+                    psc.AddParameter(ShellCommandConst.PARAM_HOST, string.Format(ApplicationConst.URL_POWERSHELL, Info2013.ServerName));
+                    psc.AddParameter(ShellCommandConst.PARAM_USER, string.Format(ApplicationConst.DOMAIN_FORMAT, Info2013.DomainName, Info2013.UserName));
+                    psc.AddParameter(ShellCommandConst.PARAM_PASSWORD, Info2013.UserPassword);
                     psh.Commands = psc;
                     psh.Runspace = space;
                     Collection<PSObject> ret;
@@ -1830,8 +1830,8 @@ namespace MigrationTool
                         {
                             //チェック回数がTIMEOUT_LIMITに達した場合は
                             //リモートシェルを再接続する
-                            psc2.AddCommand("MyFunc-Delete-Exchange2013");
-                            psc2.AddParameter("sess", sess);
+                            psc2.AddCommand(ShellCommandConst.COMMAND_DELETE);
+                            psc2.AddParameter(ShellCommandConst.PARAM_SESSION, sess);
                             psh.Commands = psc2;
                             psh.Runspace = space;
                             psh.Invoke();
@@ -1840,10 +1840,10 @@ namespace MigrationTool
                             //待機
                             System.Threading.Thread.Sleep(TIME_CHECK);
                             psc = new PSCommand();
-                            psc.AddCommand("MyFunc-Create-Exchange2013");
-                            psc.AddParameter("hostname", string.Format(@"http://{0}/PowerShell/", Info2013.ServerName));
-                            psc.AddParameter("username", string.Format(@"{0}\{1}", Info2013.DomainName, Info2013.UserName));
-                            psc.AddParameter("passwd", Info2013.UserPassword);
+                            psc.AddCommand(ShellCommandConst.COMMAND_CREATE);
+                            psc.AddParameter(ShellCommandConst.PARAM_HOST, string.Format(ApplicationConst.URL_POWERSHELL, Info2013.ServerName));
+                            psc.AddParameter(ShellCommandConst.PARAM_USER, string.Format(ApplicationConst.DOMAIN_FORMAT, Info2013.DomainName, Info2013.UserName));
+                            psc.AddParameter(ShellCommandConst.PARAM_PASSWORD, Info2013.UserPassword);
                             psh.Commands = psc;
                             psh.Runspace = space;
                             ret = psh.Invoke();
@@ -1861,9 +1861,9 @@ namespace MigrationTool
 
                             string user = userList[i - 1][0];
                             PSCommand psc1 = new PSCommand();
-                            psc1.AddCommand("MyFunc-Check-Exchange2013");
-                            psc1.AddParameter("sess", sess);
-                            psc1.AddParameter("name", user);
+                            psc1.AddCommand(ShellCommandConst.COMMAND_CHECK);
+                            psc1.AddParameter(ShellCommandConst.PARAM_SESSION, sess);
+                            psc1.AddParameter(ShellCommandConst.PARAM_NAME, user);
                             psh.Commands = psc1;
                             psh.Runspace = space;
                             var check = psh.Invoke();
@@ -1873,8 +1873,8 @@ namespace MigrationTool
                             if (check.Count != 2)
                             {
                                 isOk = false;
-                                clsMod.WriteLog(this.txt2013Log, user + " 取得に失敗しました");
-                                FileLogTrace.WriteErrorLog(string.Format("{0}:{1}:{2}", user, "GetMailBoxCommand", "対象ユーザが存在しません"));
+                                clsMod.WriteLog(this.txt2013Log, user + LogConst.LOG_NO_EXIST);
+                                FileLogTrace.WriteErrorLog(string.Format(LogConst.LOG_ALIAS, user, MessageConst.MSG_MAILBOX, MessageConst.MSG_NOUSER));
                                 // The first failure ends the loop, so users after it are not
                                 // checked or logged.
                                 break;
@@ -1883,11 +1883,11 @@ namespace MigrationTool
                             if (check[1].ToString() != user)
                             {
                                 isOk = false;
-                                clsMod.WriteLog(this.txt2013Log, user + " 取得に失敗しました");
-                                FileLogTrace.WriteErrorLog(string.Format("{0}:{1}:{2}", user, "GetMailBoxCommand", "対象ユーザが存在しません"));
+                                clsMod.WriteLog(this.txt2013Log, user + LogConst.LOG_NO_EXIST);
+                                FileLogTrace.WriteErrorLog(string.Format(LogConst.LOG_ALIAS, user, MessageConst.MSG_MAILBOX, MessageConst.MSG_NOUSER));
                                 break;
                             }
-                            clsMod.WriteLog(this.txt2013Log, user + " ＯＫ!");
+                            clsMod.WriteLog(this.txt2013Log, user + LogConst.LOG_OK);
 
                         }
 
@@ -1895,8 +1895,8 @@ namespace MigrationTool
                     // The closing call runs even after a break, so the remote session is released.
                     if (sess != null)
                     {
-                        psc2.AddCommand("MyFunc-Delete-Exchange2013");
-                        psc2.AddParameter("sess", sess);
+                        psc2.AddCommand(ShellCommandConst.COMMAND_DELETE);
+                        psc2.AddParameter(ShellCommandConst.PARAM_SESSION, sess);
                         psh.Commands = psc2;
                         psh.Runspace = space;
                         psh.Invoke();
@@ -1926,7 +1926,7 @@ namespace MigrationTool
                 RunspaceConfigurationEntryCollection<ScriptConfigurationEntry> scripts = rsConfig.Scripts;
 
                 //スクリプトを全て読み込む。
-                foreach (string file in Directory.GetFiles(Path.Combine(GetAppPath(), "ShellCommand"), "*.ps1"))
+                foreach (string file in Directory.GetFiles(Path.Combine(GetAppPath(), ShellCommandConst.PATH_SHELLCOMMAND), "*.ps1"))
                 {
                     string strFileName = Path.GetFileNameWithoutExtension(file);
                     string psCommand = string.Empty;
@@ -1948,10 +1948,10 @@ namespace MigrationTool
                         //リモートセッション取得
                         PSCommand psc;
                         psc = new PSCommand();
-                        psc.AddCommand("MyFunc-Create-Exchange2013");
-                        psc.AddParameter("hostname", string.Format(@"http://{0}/PowerShell/", Info2013.ServerName));
-                        psc.AddParameter("username", string.Format(@"{0}\{1}", Info2013.DomainName, Info2013.UserName));
-                        psc.AddParameter("passwd", Info2013.UserPassword);
+                        psc.AddCommand(ShellCommandConst.COMMAND_CREATE);
+                        psc.AddParameter(ShellCommandConst.PARAM_HOST, string.Format(ApplicationConst.URL_POWERSHELL, Info2013.ServerName));
+                        psc.AddParameter(ShellCommandConst.PARAM_USER, string.Format(ApplicationConst.DOMAIN_FORMAT, Info2013.DomainName, Info2013.UserName));
+                        psc.AddParameter(ShellCommandConst.PARAM_PASSWORD, Info2013.UserPassword);
                         psh.Commands = psc;
                         psh.Runspace = space;
                         Collection<PSObject> ret;
@@ -1972,8 +1972,8 @@ namespace MigrationTool
                             {
                                 //チェック回数がTIMEOUT_LIMITに達した場合は
                                 //リモートシェルを再接続する
-                                psc2.AddCommand("MyFunc-Delete-Exchange2013");
-                                psc2.AddParameter("sess", sess);
+                                psc2.AddCommand(ShellCommandConst.COMMAND_DELETE);
+                                psc2.AddParameter(ShellCommandConst.PARAM_SESSION, sess);
                                 psh.Commands = psc2;
                                 psh.Runspace = space;
                                 psh.Invoke();
@@ -1983,10 +1983,10 @@ namespace MigrationTool
 
                                 //リモートセッション再取得
                                 psc = new PSCommand();
-                                psc.AddCommand("MyFunc-Create-Exchange2013");
-                                psc.AddParameter("hostname", string.Format(@"http://{0}/PowerShell/", Info2013.ServerName));
-                                psc.AddParameter("username", string.Format(@"{0}\{1}", Info2013.DomainName, Info2013.UserName));
-                                psc.AddParameter("passwd", Info2013.UserPassword);
+                                psc.AddCommand(ShellCommandConst.COMMAND_CREATE);
+                                psc.AddParameter(ShellCommandConst.PARAM_HOST, string.Format(ApplicationConst.URL_POWERSHELL, Info2013.ServerName));
+                                psc.AddParameter(ShellCommandConst.PARAM_USER, string.Format(ApplicationConst.DOMAIN_FORMAT, Info2013.DomainName, Info2013.UserName));
+                                psc.AddParameter(ShellCommandConst.PARAM_PASSWORD, Info2013.UserPassword);
                                 psh.Commands = psc;
                                 psh.Runspace = space;
                                 ret = psh.Invoke();
@@ -2009,16 +2009,16 @@ namespace MigrationTool
                                 string strPstPath = strFolder + @"\" + user + ".pst";
                                 //インポートコマンド
                                 PSCommand psc1 = new PSCommand();
-                                clsMod.WriteLog(this.txt2013Log, user + " インポート " + "開始");
+                                clsMod.WriteLog(this.txt2013Log, user + " インポート " + LogConst.LOG_START2);
 
                                 //インポートコマンド作成
-                                psc1.AddCommand("MyFunc-Import-Exchange2013");
-                                psc1.AddParameter("sess", sess);
-                                psc1.AddParameter("mailboxname", user);
-                                psc1.AddParameter("pstpath", strPstPath);
+                                psc1.AddCommand(ShellCommandConst.COMMAND_IMPORT);
+                                psc1.AddParameter(ShellCommandConst.PARAM_SESSION, sess);
+                                psc1.AddParameter(ShellCommandConst.PARAM_MAILBOX, user);
+                                psc1.AddParameter(ShellCommandConst.PARAM_PSTFILE, strPstPath);
                                 // The request name is the user name. Later status and remove calls
                                 // find the request only by this name.
-                                psc1.AddParameter("name", user);
+                                psc1.AddParameter(ShellCommandConst.PARAM_NAME, user);
                                 psh.Commands = psc1;
                                 psh.Runspace = space;
                                 psh.Invoke();
@@ -2031,12 +2031,12 @@ namespace MigrationTool
                                     SleepApplication(60);
                                     //GetStatusコマンド作成
                                     PSCommand psc2_1 = new PSCommand();
-                                    clsMod.WriteLog(this.txt2013Log, user + " インポート " + "進行中... ");
-                                    psc2_1.AddCommand("MyFunc-GetStatus-Exchange2013");
-                                    psc2_1.AddParameter("name", user);
+                                    clsMod.WriteLog(this.txt2013Log, user + " インポート " + LogConst.LOG_INPROGRESS2);
+                                    psc2_1.AddCommand(ShellCommandConst.COMMAND_GETSTATUS);
+                                    psc2_1.AddParameter(ShellCommandConst.PARAM_NAME, user);
                                     // A non-empty result means a request for this user is
                                     // Completed.
-                                    psc2_1.AddParameter("status", "Completed");
+                                    psc2_1.AddParameter(ShellCommandConst.PARAM_STATUS, ShellCommandConst.STATUS_COMLETE);
                                     psh.Commands = psc2_1;
                                     psh.Runspace = space;
                                     var status = psh.Invoke();
@@ -2048,9 +2048,9 @@ namespace MigrationTool
                                     {
                                         //GetStatusでcomplete以外が来るパターン
                                         PSCommand psc_get_unfinish = new PSCommand();
-                                        psc_get_unfinish.AddCommand("MyFunc-GetStatus-Exchange2013");
-                                        psc_get_unfinish.AddParameter("name", user);
-                                        psc_get_unfinish.AddParameter("status", "Failed");
+                                        psc_get_unfinish.AddCommand(ShellCommandConst.COMMAND_GETSTATUS);
+                                        psc_get_unfinish.AddParameter(ShellCommandConst.PARAM_NAME, user);
+                                        psc_get_unfinish.AddParameter(ShellCommandConst.PARAM_STATUS, ShellCommandConst.STATUS_FAILD);
                                         psh.Commands = psc_get_unfinish;
                                         psh.Runspace = space;
                                         var status_failed = psh.Invoke();
@@ -2059,30 +2059,30 @@ namespace MigrationTool
                                         {
                                             //Failedの場合もキューが残るため削除
                                             PSCommand psc_failed = new PSCommand();
-                                            psc_failed.AddCommand("MyFunc-Remove-Exchange2013");
-                                            psc_failed.AddParameter("name", user);
+                                            psc_failed.AddCommand(ShellCommandConst.COMMAND_REMOVE);
+                                            psc_failed.AddParameter(ShellCommandConst.PARAM_NAME, user);
                                             psh.Commands = psc_failed;
                                             psh.Runspace = space;
                                             psh.Invoke();
 
                                             //同ユーザー複数回動かないように終了
-                                            clsMod.WriteLog(this.txt2013Log, user + " インポート " + "失敗");
-                                            FileLogTrace.WriteErrorLog(string.Format("{0}:{1}:{2}", user, "GetStatusCommand", "インポートに失敗しました"));
+                                            clsMod.WriteLog(this.txt2013Log, user + " インポート " + LogConst.LOG_FAILD);
+                                            FileLogTrace.WriteErrorLog(string.Format(LogConst.LOG_ALIAS, user, MessageConst.MSG_STATUS, MessageConst.MSG_ERROR_IMPORT));
 
                                             isEnd = true;
                                             bolMigrationMailBoxImport = false;
                                             // The result log gets one line per user, tagged with
                                             // the user's 1-based position i.
-                                            FileLogTrace.WriteResultLog(String.Format("{0}:{1}　失敗", user, "インポート"), i);
+                                            FileLogTrace.WriteResultLog(String.Format(LogConst.LOG_RESULT_FAILED, user, LogConst.LOG_RESULT_IMPORT), i);
                                             // The break leaves the do-while, so the next user
                                             // starts.
                                             break;
                                         }
 
                                         PSCommand psc_get_queued = new PSCommand();
-                                        psc_get_queued.AddCommand("MyFunc-GetStatus-Exchange2013");
-                                        psc_get_queued.AddParameter("name", user);
-                                        psc_get_queued.AddParameter("status", new[] { "None", "Queued", "InProgress", "CompletionInProgress" });
+                                        psc_get_queued.AddCommand(ShellCommandConst.COMMAND_GETSTATUS);
+                                        psc_get_queued.AddParameter(ShellCommandConst.PARAM_NAME, user);
+                                        psc_get_queued.AddParameter(ShellCommandConst.PARAM_STATUS, new[] { "None", "Queued", "InProgress", "CompletionInProgress" });
                                         psh.Commands = psc_get_queued;
                                         psh.Runspace = space;
                                         var status_none = psh.Invoke();
@@ -2094,19 +2094,19 @@ namespace MigrationTool
                                         {
                                             //キューが残るため削除
                                             PSCommand psc_none = new PSCommand();
-                                            psc_none.AddCommand("MyFunc-Remove-Exchange2013");
-                                            psc_none.AddParameter("name", user);
+                                            psc_none.AddCommand(ShellCommandConst.COMMAND_REMOVE);
+                                            psc_none.AddParameter(ShellCommandConst.PARAM_NAME, user);
                                             psh.Commands = psc_none;
                                             psh.Runspace = space;
                                             psh.Invoke();
 
                                             //同ユーザー複数回動かないように終了
-                                            clsMod.WriteLog(this.txt2013Log, user + " インポート " + "失敗");
-                                            FileLogTrace.WriteErrorLog(string.Format("{0}:{1}:{2}", user, "GetStatusCommand", "インポートに失敗しました"));
+                                            clsMod.WriteLog(this.txt2013Log, user + " インポート " + LogConst.LOG_FAILD);
+                                            FileLogTrace.WriteErrorLog(string.Format(LogConst.LOG_ALIAS, user, MessageConst.MSG_STATUS, MessageConst.MSG_ERROR_IMPORT));
 
                                             isEnd = true;
                                             bolMigrationMailBoxImport = false;
-                                            FileLogTrace.WriteResultLog(String.Format("{0}:{1}　失敗", user, "インポート"), i);
+                                            FileLogTrace.WriteResultLog(String.Format(LogConst.LOG_RESULT_FAILED, user, LogConst.LOG_RESULT_IMPORT), i);
                                             break;
 
                                         }
@@ -2115,15 +2115,15 @@ namespace MigrationTool
                                     {
                                         //コンプリート場合はキューが残るため削除
                                         PSCommand psc_complete = new PSCommand();
-                                        psc_complete.AddCommand("MyFunc-Remove-Exchange2013");
-                                        psc_complete.AddParameter("name", user);
+                                        psc_complete.AddCommand(ShellCommandConst.COMMAND_REMOVE);
+                                        psc_complete.AddParameter(ShellCommandConst.PARAM_NAME, user);
                                         psh.Commands = psc_complete;
                                         psh.Runspace = space;
                                         psh.Invoke();
 
-                                        clsMod.WriteLog(this.txt2013Log, user + " インポート " + "成功");
+                                        clsMod.WriteLog(this.txt2013Log, user + " インポート " + LogConst.LOG_SUCCESS);
                                         isEnd = true;
-                                        FileLogTrace.WriteResultLog(String.Format("{0}:{1}　成功", user, "インポート"), i);
+                                        FileLogTrace.WriteResultLog(String.Format(LogConst.LOG_RESULT_SUCCESS, user, LogConst.LOG_RESULT_IMPORT), i);
                                     }
 
                                 } while (!isEnd);
@@ -2133,8 +2133,8 @@ namespace MigrationTool
                         // exception skips this call.
                         if (sess != null)
                         {
-                            psc2.AddCommand("MyFunc-Delete-Exchange2013");
-                            psc2.AddParameter("sess", sess);
+                            psc2.AddCommand(ShellCommandConst.COMMAND_DELETE);
+                            psc2.AddParameter(ShellCommandConst.PARAM_SESSION, sess);
                             psh.Commands = psc2;
                             psh.Runspace = space;
                             psh.Invoke();
@@ -2157,7 +2157,7 @@ namespace MigrationTool
             {
                 RunspaceConfiguration rsConfig = RunspaceConfiguration.Create();
                 RunspaceConfigurationEntryCollection<ScriptConfigurationEntry> scripts = rsConfig.Scripts;
-                string strFullPath = Path.Combine(Path.Combine(GetAppPath(), "ShellCommand"), "MyFunc-CredWrite.ps1");
+                string strFullPath = Path.Combine(Path.Combine(GetAppPath(), ShellCommandConst.PATH_SHELLCOMMAND), ShellCommandConst.PS1_CREATE_CRED);
 
                 string strFileName = Path.GetFileNameWithoutExtension(strFullPath);
                 string psCommand = string.Empty;
@@ -2181,9 +2181,9 @@ namespace MigrationTool
                         // The command name is the script's file name without extension, the same
                         // as the name it was registered under.
                         psc.AddCommand(psCommand2);
-                        psc.AddParameter("hostname", strServerName);
-                        psc.AddParameter("username", string.Format(@"{0}\{1}", strDomain, strAdminName));
-                        psc.AddParameter("passwd", this.txtEx2003AdminPassword.Text.Trim());
+                        psc.AddParameter(ShellCommandConst.PARAM_HOST, strServerName);
+                        psc.AddParameter(ShellCommandConst.PARAM_USER, string.Format(ApplicationConst.DOMAIN_FORMAT, strDomain, strAdminName));
+                        psc.AddParameter(ShellCommandConst.PARAM_PASSWORD, this.txtEx2003AdminPassword.Text.Trim());
                         psh.Commands = psc;
                         psh.Runspace = space;
                         psh.Invoke();
@@ -2211,7 +2211,7 @@ namespace MigrationTool
             RunspaceConfigurationEntryCollection<ScriptConfigurationEntry> scripts = rsConfig.Scripts;
 
             //スクリプトを全て読み込む。
-            foreach (string file in Directory.GetFiles(Path.Combine(GetAppPath(), "ShellCommand"), "*.ps1"))
+            foreach (string file in Directory.GetFiles(Path.Combine(GetAppPath(), ShellCommandConst.PATH_SHELLCOMMAND), "*.ps1"))
             {
                 string strFileName = Path.GetFileNameWithoutExtension(file);
                 string psCommand = string.Empty;
@@ -2234,10 +2234,10 @@ namespace MigrationTool
 
                         PSCommand psc;
                         psc = new PSCommand();
-                        psc.AddCommand("MyFunc-Create-Exchange2013");
-                        psc.AddParameter("hostname", string.Format(@"http://{0}/PowerShell/", Info2013.ServerName));
-                        psc.AddParameter("username", string.Format(@"{0}\{1}", Info2013.DomainName, Info2013.UserName));
-                        psc.AddParameter("passwd", Info2013.UserPassword);
+                        psc.AddCommand(ShellCommandConst.COMMAND_CREATE);
+                        psc.AddParameter(ShellCommandConst.PARAM_HOST, string.Format(ApplicationConst.URL_POWERSHELL, Info2013.ServerName));
+                        psc.AddParameter(ShellCommandConst.PARAM_USER, string.Format(ApplicationConst.DOMAIN_FORMAT, Info2013.DomainName, Info2013.UserName));
+                        psc.AddParameter(ShellCommandConst.PARAM_PASSWORD, Info2013.UserPassword);
                         psh.Commands = psc;
                         psh.Runspace = space;
                         Collection<PSObject> ret;
@@ -2247,8 +2247,8 @@ namespace MigrationTool
                         if (sess != null)
                         {
                             PSCommand psc1 = new PSCommand();
-                            psc1.AddCommand("MyFunc-Delete-Exchange2013");
-                            psc1.AddParameter("sess", sess);
+                            psc1.AddCommand(ShellCommandConst.COMMAND_DELETE);
+                            psc1.AddParameter(ShellCommandConst.PARAM_SESSION, sess);
                             psh.Commands = psc1;
                             psh.Runspace = space;
                             psh.Invoke();
@@ -2434,16 +2434,16 @@ namespace MigrationTool
                         stream.ReadTimeout = 10000;
 
                         //接続情報を取得
-                        WriteNetworkStream(stream, string.Format(@"? CAPABILITY" + "\r\n"));
+                        WriteNetworkStream(stream, string.Format(ApplicationConst.IMAP_COMMAND_CAPABILITY));
 
                         //ログイン文を作成
-                        WriteNetworkStream(stream, string.Format(@"? LOGIN ""{0}"" ""{1}""" + "\r\n", EscapeImapQuotedString(userName), EscapeImapQuotedString(password)));
+                        WriteNetworkStream(stream, string.Format(ApplicationConst.IMAP_COMMAND_LOGIN, EscapeImapQuotedString(userName), EscapeImapQuotedString(password)));
 
                         //コマンドの応答
                         strResponse = ReadNetworkStream(stream);
 
                         //ログアウト文を作成
-                        WriteNetworkStream(stream, "? LOGOUT" + "\r\n");
+                        WriteNetworkStream(stream, ApplicationConst.IMAP_COMMAND_LOGOUT);
                     }
                 }
 
@@ -2451,7 +2451,7 @@ namespace MigrationTool
 
             // The text is matched case-sensitively. A server that uses different wording for a
             // successful login counts as failed.
-            if (this.clsMod.SearchString(strResponse, "OK LOGIN"))
+            if (this.clsMod.SearchString(strResponse, ApplicationConst.OK_LOGIN))
             {
                 //チェック成功
                 return true;

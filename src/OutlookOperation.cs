@@ -68,7 +68,7 @@ namespace MigrationTool
             this.OutLookApplication = (Microsoft.Office.Interop.Outlook.Application)Microsoft.VisualBasic.Interaction.CreateObject(ApplicationConst.OUTLOOK_APP);
 
             // The session is always taken; it logs on to a profile only when a name is given.
-            OutLookSession = OutLookApplication.GetNamespace("MAPI").Session;
+            OutLookSession = OutLookApplication.GetNamespace(ApplicationConst.MAPI).Session;
             if (!string.IsNullOrEmpty(profileName))
             {
                 OutLookSession.Logon(profileName, profilePassword, Missing.Value, Missing.Value);
@@ -160,7 +160,7 @@ namespace MigrationTool
                                 if (oPSTRootFolder.Name == TempFolder)
                                 {
                                     #region 環境変数
-                                    string userdate = "C:\\Users\\{0}.{1}\\AppData\\Local\\Microsoft\\Outlook\\{2} - {3}.pst";
+                                    string userdate = ApplicationConst.OUTLOOK_DEFAULT_PATH;
                                     string orgUser = targetAlias;
                                     // The path is built but not used by any of the checks that
                                     // follow.
@@ -175,7 +175,7 @@ namespace MigrationTool
 
                                             #region メールアイテム差分確認
                                             bool retryFlg = false;
-                                            clsMod.WriteLog(txtLog, String.Format("{0} 開始 ", "差分確認 " + folder.Name + " メールアイテム数"));
+                                            clsMod.WriteLog(txtLog, String.Format(LogConst.LOG_START, LogConst.LOG_COMPARE + folder.Name + LogConst.LOG_ITEMCOUNT));
                                             while (retryFlg == false)
                                             {
                                                 // Copies can complete in the background, so the
@@ -195,11 +195,11 @@ namespace MigrationTool
                                             if (!retryFlg)
                                             {
                                                 retVal = false;
-                                                FileLogTrace.WriteErrorLog(string.Format("{0}:{1}:{2}", targetAlias, oPSTRootFolder.Name, "アイテム数に差異があります。ツールオプション画面の設定値を変更して再度実行してください"));
+                                                FileLogTrace.WriteErrorLog(string.Format(LogConst.LOG_ALIAS, targetAlias, oPSTRootFolder.Name, MessageConst.MSG_ERROR_ITEMCOUNT));
                                             }
                                             else
                                             {
-                                                clsMod.WriteLog(txtLog, String.Format("{0} 終了! ", "差分確認 " + folder.Name + " メールアイテム数"));
+                                                clsMod.WriteLog(txtLog, String.Format(LogConst.LOG_END, LogConst.LOG_COMPARE + folder.Name + LogConst.LOG_ITEMCOUNT));
                                             }
                                             #endregion
                                             #region 最古メールの送信日付の差分確認
@@ -208,7 +208,7 @@ namespace MigrationTool
                                             if (folder.Items.Count != 0)
                                             {
                                                 retryFlg = false;
-                                                clsMod.WriteLog(txtLog, String.Format("{0} 開始 ", "差分確認 " + folder.Name + " 最古メールの送信日付"));
+                                                clsMod.WriteLog(txtLog, String.Format(LogConst.LOG_START, LogConst.LOG_COMPARE + folder.Name + LogConst.LOG_SENDDATE));
                                                 while (retryFlg == false)
                                                 {
                                                     try
@@ -247,11 +247,11 @@ namespace MigrationTool
                                                 if (!retryFlg)
                                                 {
                                                     retVal = false;
-                                                    FileLogTrace.WriteErrorLog(string.Format("{0}:{1}:{2}", targetAlias, oPSTRootFolder.Name, "アイテム数に差異があります。ツールオプション画面の設定値を変更して再度実行してください"));
+                                                    FileLogTrace.WriteErrorLog(string.Format(LogConst.LOG_ALIAS, targetAlias, oPSTRootFolder.Name, MessageConst.MSG_ERROR_ITEMCOUNT));
                                                 }
                                                 else
                                                 {
-                                                    clsMod.WriteLog(txtLog, String.Format("{0} 終了! ", "差分確認 " + folder.Name + " 最古メールの送信日付"));
+                                                    clsMod.WriteLog(txtLog, String.Format(LogConst.LOG_END, LogConst.LOG_COMPARE + folder.Name + LogConst.LOG_SENDDATE));
                                                 }
 
                                             }
@@ -260,10 +260,10 @@ namespace MigrationTool
                                             #region メール項目添付ファイル差分確認
                                             // Folders whose name contains "迷惑" skip the attachment
                                             // check.
-                                            if (folder.Items.Count != 0 && !clsMod.SearchString(folder.Name, "迷惑"))
+                                            if (folder.Items.Count != 0 && !clsMod.SearchString(folder.Name, ApplicationConst.MEIWAKU_FOLDER))
                                             {
                                                 bool attChk = false;
-                                                clsMod.WriteLog(txtLog, String.Format("{0} 開始 ", "差分確認 " + folder.Name + " 最古メールの添付ファイル数"));
+                                                clsMod.WriteLog(txtLog, String.Format(LogConst.LOG_START, LogConst.LOG_COMPARE + folder.Name + LogConst.LOG_ATTACHMENTCOUNT));
                                                 while (attChk == false)
                                                 {
                                                     try
@@ -291,11 +291,11 @@ namespace MigrationTool
                                                 if (!attChk)
                                                 {
                                                     retVal = false;
-                                                    FileLogTrace.WriteErrorLog(string.Format("{0}:{1}:{2}", targetAlias, oPSTRootFolder.Name, "アイテム数に差異があります。ツールオプション画面の設定値を変更して再度実行してください"));
+                                                    FileLogTrace.WriteErrorLog(string.Format(LogConst.LOG_ALIAS, targetAlias, oPSTRootFolder.Name, MessageConst.MSG_ERROR_ITEMCOUNT));
                                                 }
                                                 else
                                                 {
-                                                    clsMod.WriteLog(txtLog, String.Format("{0} 終了! ", "差分確認 " + folder.Name + " 最古メールの添付ファイル数"));
+                                                    clsMod.WriteLog(txtLog, String.Format(LogConst.LOG_END, LogConst.LOG_COMPARE + folder.Name + LogConst.LOG_ATTACHMENTCOUNT));
                                                 }
                                             }
                                             #endregion
@@ -310,8 +310,8 @@ namespace MigrationTool
                                 // by the last check of the last folder triggers this message.
                                 if (retryCount >= 100)
                                 {
-                                    clsMod.WriteLog(txtLog, String.Format("{0} 不一致 ", "メールアイテムの比較 "));
-                                    FileLogTrace.WriteErrorLog(string.Format("{0}:{1}:{2}", targetAlias, oPSTRootFolder.Name, "アイテム数に差異があります。ツールオプション画面の設定値を変更して再度実行してください"));
+                                    clsMod.WriteLog(txtLog, String.Format(LogConst.LOG_NOT_MATCH, LogConst.LOG_COMPAREITEM));
+                                    FileLogTrace.WriteErrorLog(string.Format(LogConst.LOG_ALIAS, targetAlias, oPSTRootFolder.Name, MessageConst.MSG_ERROR_ITEMCOUNT));
                                     retVal = false;
                                 }
                             }
@@ -331,20 +331,20 @@ namespace MigrationTool
                                 }
                             }
 
-                            clsMod.WriteLog(txtLog, String.Format("{0} 開始 ", "移行用Pstファイル作成待機"));
+                            clsMod.WriteLog(txtLog, String.Format(LogConst.LOG_START, "移行用Pstファイル作成待機"));
                             int cnt = 1;
                             // One log line and one second of sleep per loop, so a 60000 ms wait
                             // gives 60 iterations.
                             cnt = (int)retrytime / 1000;
                             for (int i = 1; i <= cnt; i = i + 1)
                             {
-                                clsMod.WriteLog(txtLog, String.Format("{0} 進行中... ", "移行用Pstファイル作成待機"));
+                                clsMod.WriteLog(txtLog, String.Format(LogConst.LOG_INPROGRESS, "移行用Pstファイル作成待機"));
                                 System.Threading.Thread.Sleep(1000);
                                 // DoEvents keeps the form repainting so the log text box shows
                                 // progress during the wait.
                                 System.Windows.Forms.Application.DoEvents();
                             }
-                            clsMod.WriteLog(txtLog, String.Format("{0} 終了! ", "移行用Pstファイル作成待機"));
+                            clsMod.WriteLog(txtLog, String.Format(LogConst.LOG_END, "移行用Pstファイル作成待機"));
 
                             // The store is detached only after the wait so that pending writes can
                             // reach the file first.
