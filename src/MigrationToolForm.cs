@@ -436,8 +436,7 @@ namespace MigrationTool
             }
 
             //パスの整形
-            string strTemp = this.txt2013PstFilePath.Text.Trim();
-            string strFolderPath = strTemp.TrimEnd('\\');
+            string strFolderPath = this.txt2013PstFilePath.Text.Trim().TrimEnd('\\');
 
             try
             {
@@ -531,7 +530,6 @@ namespace MigrationTool
         private void btnExecutePf2003_Click(object sender, EventArgs e)
         {
             this.txtPfLog2003.Text = string.Empty;
-            string strFolderPath = string.Empty;
 
             this.clsMod.WriteLog(this.txtPfLog2003, string.Format(LogConst.LOG_START, "Exchange2003　パブリックフォルダー　エクスポート"));
 
@@ -640,7 +638,6 @@ namespace MigrationTool
         private void btnExecutePf2013_Click(object sender, EventArgs e)
         {
             this.txtPfLog2013.Text = string.Empty;
-            string strFolderPath = string.Empty;
 
             this.clsMod.WriteLog(this.txtPfLog2013, string.Format(LogConst.LOG_START, "Exchange2013　パブリックフォルダー　インポート"));
 
@@ -1199,7 +1196,7 @@ namespace MigrationTool
                         {
                             // The match is exact and case-sensitive, against column 0, which is
                             // the same value CreatePrfFile writes as the IMAP user.
-                            if (users[i - 1][0].ToString() == strUsers)
+                            if (users[i - 1][0] == strUsers)
                             {
                                 bolHit = true;
                                 break;
@@ -1675,8 +1672,7 @@ namespace MigrationTool
         private bool CheckProfileName(string strTargetProfile)
         {
             bool bolFlg = false;
-            string targetSubKey = ApplicationConst.REG_KEY_PROFILE;
-            string[] profileArray = RegistryEdit.GetSubKeyNames(targetSubKey);
+            string[] profileArray = RegistryEdit.GetSubKeyNames(ApplicationConst.REG_KEY_PROFILE);
             foreach (string profile in profileArray)
             {
                 // Profile names are matched ignoring case, as the registry itself does, and the
@@ -2161,7 +2157,6 @@ namespace MigrationTool
 
                 string strFileName = Path.GetFileNameWithoutExtension(strFullPath);
                 string psCommand = string.Empty;
-                string psCommand2 = Path.GetFileNameWithoutExtension(strFullPath);
 
                 using (StreamReader sr = new StreamReader(strFullPath))
                 {
@@ -2180,7 +2175,7 @@ namespace MigrationTool
                         psc = new PSCommand();
                         // The command name is the script's file name without extension, the same
                         // as the name it was registered under.
-                        psc.AddCommand(psCommand2);
+                        psc.AddCommand(strFileName);
                         psc.AddParameter(ShellCommandConst.PARAM_HOST, strServerName);
                         psc.AddParameter(ShellCommandConst.PARAM_USER, string.Format(ApplicationConst.DOMAIN_FORMAT, strDomain, strAdminName));
                         psc.AddParameter(ShellCommandConst.PARAM_PASSWORD, this.txtEx2003AdminPassword.Text.Trim());
@@ -2276,10 +2271,8 @@ namespace MigrationTool
         private bool CheckPstFileSize(List<string[]> userList, string profileName, int time)
         {
             bool isOk = true;
-            long[] before = null;
-            before = new long[userList.Count];
-            long[] after = null;
-            after = new long[userList.Count];
+            long[] before = new long[userList.Count];
+            long[] after = new long[userList.Count];
 
             for (int i = 1; i <= userList.Count; i++)
             {
@@ -2434,7 +2427,7 @@ namespace MigrationTool
                         stream.ReadTimeout = 10000;
 
                         //接続情報を取得
-                        WriteNetworkStream(stream, string.Format(ApplicationConst.IMAP_COMMAND_CAPABILITY));
+                        WriteNetworkStream(stream, ApplicationConst.IMAP_COMMAND_CAPABILITY);
 
                         //ログイン文を作成
                         WriteNetworkStream(stream, string.Format(ApplicationConst.IMAP_COMMAND_LOGIN, EscapeImapQuotedString(userName), EscapeImapQuotedString(password)));

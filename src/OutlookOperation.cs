@@ -160,11 +160,9 @@ namespace MigrationTool
                                 if (oPSTRootFolder.Name == TempFolder)
                                 {
                                     #region 環境変数
-                                    string userdate = ApplicationConst.OUTLOOK_DEFAULT_PATH;
-                                    string orgUser = targetAlias;
                                     // The path is built but not used by any of the checks that
                                     // follow.
-                                    string strOrgUserPST = string.Format(userdate, Environment.UserName.ToString(), Environment.UserDomainName.ToString(), orgUser, strProfileName);
+                                    string strOrgUserPST = string.Format(ApplicationConst.OUTLOOK_DEFAULT_PATH, Environment.UserName, Environment.UserDomainName, targetAlias, strProfileName);
                                     #endregion
                                     foreach (Microsoft.Office.Interop.Outlook.MAPIFolder folder in mailBoxRootFolder.Folders)
                                     {
@@ -332,10 +330,9 @@ namespace MigrationTool
                             }
 
                             clsMod.WriteLog(txtLog, String.Format(LogConst.LOG_START, "移行用Pstファイル作成待機"));
-                            int cnt = 1;
                             // One log line and one second of sleep per loop, so a 60000 ms wait
                             // gives 60 iterations.
-                            cnt = (int)retrytime / 1000;
+                            int cnt = (int)retrytime / 1000;
                             for (int i = 1; i <= cnt; i = i + 1)
                             {
                                 clsMod.WriteLog(txtLog, String.Format(LogConst.LOG_INPROGRESS, "移行用Pstファイル作成待機"));

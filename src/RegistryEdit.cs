@@ -89,8 +89,6 @@ namespace MigrationTool
         {
             lock (typeof(RegistryEdit))
             {
-                string refKeyName = string.Empty;
-
                 using (RegistryKey hKeyCU = Registry.CurrentUser)
                 {
                     using (RegistryKey hKey = hKeyCU.OpenSubKey(parentKeyName,
@@ -140,8 +138,6 @@ namespace MigrationTool
         {
             lock (typeof(RegistryEdit))
             {
-                string refKeyName = string.Empty;
-
                 using (RegistryKey hKeyCU = Registry.CurrentUser)
                 {
                     using (RegistryKey hKey = hKeyCU.OpenSubKey(parentKeyName,

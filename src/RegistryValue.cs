@@ -64,7 +64,7 @@ namespace MigrationTool
                 // The output is a marker byte 2 followed by the encrypted bytes, with one unused
                 // trailing byte left at zero.
                 retVal = new byte[encpw.Length + 2];
-                retVal[0] = byte.Parse("2");
+                retVal[0] = 2;
                 encpw.CopyTo(retVal, 1);
             }
 
