@@ -2026,14 +2026,14 @@ namespace MigrationTool
                                     // import that finishes at once takes at least a minute.
                                     SleepApplication(60);
                                     //GetStatusコマンド作成
-                                    PSCommand psc2_1 = new PSCommand();
+                                    PSCommand psc_get_complete = new PSCommand();
                                     clsMod.WriteLog(this.txt2013Log, user + " インポート " + LogConst.LOG_INPROGRESS2);
-                                    psc2_1.AddCommand(ShellCommandConst.COMMAND_GETSTATUS);
-                                    psc2_1.AddParameter(ShellCommandConst.PARAM_NAME, user);
+                                    psc_get_complete.AddCommand(ShellCommandConst.COMMAND_GETSTATUS);
+                                    psc_get_complete.AddParameter(ShellCommandConst.PARAM_NAME, user);
                                     // A non-empty result means a request for this user is
                                     // Completed.
-                                    psc2_1.AddParameter(ShellCommandConst.PARAM_STATUS, ShellCommandConst.STATUS_COMLETE);
-                                    psh.Commands = psc2_1;
+                                    psc_get_complete.AddParameter(ShellCommandConst.PARAM_STATUS, ShellCommandConst.STATUS_COMLETE);
+                                    psh.Commands = psc_get_complete;
                                     psh.Runspace = space;
                                     var status = psh.Invoke();
 

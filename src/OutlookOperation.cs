@@ -220,17 +220,17 @@ namespace MigrationTool
                                                         // A non-mail item (a report, an appointment) gives
                                                         // null here and has no sent date: two such items
                                                         // count as matching.
-                                                        Microsoft.Office.Interop.Outlook.MailItem errmailP = fldCopy.Items.GetFirst() as MailItem;
-                                                        Microsoft.Office.Interop.Outlook.MailItem errmailS = folder.Items.GetFirst() as MailItem;
+                                                        Microsoft.Office.Interop.Outlook.MailItem copiedMail = fldCopy.Items.GetFirst() as MailItem;
+                                                        Microsoft.Office.Interop.Outlook.MailItem sourceMail = folder.Items.GetFirst() as MailItem;
 
                                                         // Both the first and the last items must have the
                                                         // same sent time before the folder is counted as
                                                         // matching.
-                                                        if ((errmailP == null && errmailS == null) || errmailP.SentOn == errmailS.SentOn)
+                                                        if ((copiedMail == null && sourceMail == null) || copiedMail.SentOn == sourceMail.SentOn)
                                                         {
-                                                            errmailP = fldCopy.Items.GetLast() as MailItem;
-                                                            errmailS = folder.Items.GetLast() as MailItem;
-                                                            if ((errmailP == null && errmailS == null) || errmailP.SentOn == errmailS.SentOn)
+                                                            copiedMail = fldCopy.Items.GetLast() as MailItem;
+                                                            sourceMail = folder.Items.GetLast() as MailItem;
+                                                            if ((copiedMail == null && sourceMail == null) || copiedMail.SentOn == sourceMail.SentOn)
                                                             {
                                                                 retryFlg = true;
                                                                 retryCount = 0;
@@ -272,10 +272,10 @@ namespace MigrationTool
                                                         }
                                                         Thread.Sleep(100);
                                                         retryCount = retryCount + 1;
-                                                        Microsoft.Office.Interop.Outlook.MailItem errmailP = fldCopy.Items.GetFirst() as MailItem;
-                                                        Microsoft.Office.Interop.Outlook.MailItem errmailS = folder.Items.GetFirst() as MailItem;
+                                                        Microsoft.Office.Interop.Outlook.MailItem copiedMail = fldCopy.Items.GetFirst() as MailItem;
+                                                        Microsoft.Office.Interop.Outlook.MailItem sourceMail = folder.Items.GetFirst() as MailItem;
 
-                                                        if ((errmailP == null && errmailS == null) || errmailP.Attachments.Count == errmailS.Attachments.Count)
+                                                        if ((copiedMail == null && sourceMail == null) || copiedMail.Attachments.Count == sourceMail.Attachments.Count)
                                                         {
                                                             attChk = true;
                                                             retryCount = 0;
@@ -320,10 +320,10 @@ namespace MigrationTool
 
                             if (System.IO.File.Exists(strFilePath))
                             {
-                                FileInfo File = new System.IO.FileInfo(strFilePath);
-                                if (File.Length > 100000000)
+                                FileInfo pstFile = new System.IO.FileInfo(strFilePath);
+                                if (pstFile.Length > 100000000)
                                 {
-                                    long fileSize = File.Length / 100000000;
+                                    long fileSize = pstFile.Length / 100000000;
 
                                     retrytime = (fileSize * retrytime) + (fileSize * retrytime);
                                 }
