@@ -6,7 +6,7 @@ namespace MigrationTool
     public static class LogConst
     {
         /// <summary>
-        /// アカウントリストの削除文字列
+        /// 削除するトレースリスナー名
         /// </summary>
         public const string REMOVE_DEFAULT = "Default";
 
